@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class CloseMenu : MonoBehaviour {
+	public GUITexture CloseButton;
+	private float xPos;
+	private float yPos;
+
+	/// <summary>
+	/// Needs a scene object named Close with a GUITexture. Awake runs before Start sizes it.
+	/// </summary>
+	void Awake(){
+		CloseButton = GameObject.Find ("Close").guiTexture;
+	}
+	void Start () {
+		xPos = Screen.width;
+		yPos = Screen.height;
+		
+		CloseButton.pixelInset = new Rect (-0.1f * xPos, -0.1f * yPos, 0.3f * xPos, 0.4f * yPos);
+	}
+	
+	void Update () {
+		foreach(Touch ua in Input.touches){
+			// Holding still on the button shows the pressed texture. Both textures load by name
+			// from a Resources folder.
+			if(ua.phase == TouchPhase.Stationary && CloseButton.HitTest(ua.position)){
+				Object tempClose;
+
+				tempClose = Resources.Load ("CloseClick");
+				CloseButton.guiTexture.texture = tempClose as Texture;
+			}
+			else if (ua.phase == TouchPhase.Ended && CloseButton != null) {
+				Object tempClose;
+					
+				tempClose = Resources.Load ("Close");
+				CloseButton.guiTexture.texture = tempClose as Texture;
+				Application.Quit ();
+			}
+		}
+	}
+}

@@ -1,0 +1,45 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+[AddComponentMenu("Camera-Control/Smooth Follow")]
+public class FollowCamera : MonoBehaviour
+{
+	public Transform target;
+
+	public float distance = 10.0f;
+
+	public float height = 1.0f;
+
+	public float heightDamping = 2.0f;
+
+	public float rotationDamping = 3.0f;
+
+	/// <summary>
+	/// LateUpdate runs after the target has moved this frame, so the camera never lags a frame
+	/// behind it.
+	/// </summary>
+	public virtual void LateUpdate()
+	{
+		// Early out if we don't have a target
+		if (!target)
+		{
+			return;
+		}
+		// Calculate the current rotation angles
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
+		// Damp the rotation around the y-axis
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		// Convert the angle into a rotation
+		Quaternion currentRotation = Quaternion.Euler(0, 0, currentRotationAngle);
+		// Set the position of the camera on the x-z plane to:
+		// distance meters behind the target
+		transform.position = target.position;
+		transform.position -= currentRotation * Vector3.forward * distance;
+		// Always look at the target
+		transform.LookAt(target);
+	}
+}

@@ -1,0 +1,103 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PlayScript : MonoBehaviour
+{
+	public GUITexture playButton;
+
+	public GUITexture playClickButton;
+
+	public GUITexture mainMenuBackground;
+
+	public GUITexture optionsButton;
+
+	public GUITexture optionsClickButton;
+
+	public GUITexture exitButton;
+
+	public GUITexture exitClickButton;
+
+	private float xPos;
+
+	private float yPos;
+
+	public AudioClip impact;
+
+	public bool clicked;
+
+	public bool clicked1;
+
+	public bool clicked2;
+
+	public virtual void Start()
+	{
+		Screen.sleepTimeout = -1;
+		xPos = (float)Screen.width;
+		yPos = (float)Screen.height;
+		// Play and options share the same inset; the two differ only in where their objects are
+		// anchored on screen.
+		playButton.pixelInset = new Rect(-0.1f * xPos, -0.2f * yPos, 0.3f * xPos, 0.25f * yPos);
+		playClickButton.pixelInset = new Rect(-0.1f * xPos, -0.2f * yPos, 0.3f * xPos, 0.25f * yPos);
+		optionsButton.pixelInset = new Rect(-0.1f * xPos, -0.2f * yPos, 0.3f * xPos, 0.25f * yPos);
+		optionsClickButton.pixelInset = new Rect(-0.1f * xPos, -0.2f * yPos, 0.3f * xPos, 0.25f * yPos);
+		exitButton.pixelInset = new Rect(-0.1f * xPos, -0.1f * yPos, 0.3f * xPos, 0.25f * yPos);
+		exitClickButton.pixelInset = new Rect(-0.1f * xPos, -0.1f * yPos, 0.3f * xPos, 0.25f * yPos);
+		mainMenuBackground.pixelInset = new Rect(-0.5f * xPos, -0.5f * yPos, 1f * xPos, 1f * yPos);
+	}
+
+	public virtual void Update()
+	{
+		bool flag = true;
+		int num = 0;
+		Touch[] touches = Input.touches;
+		for (int length = touches.Length; num < length; num++)
+		{
+			if (touches[num].phase == TouchPhase.Began && playButton.HitTest(touches[num].position))
+			{
+				audio.PlayOneShot(impact);
+				playButton.enabled = false;
+				playClickButton.enabled = true;
+				clicked = true;
+			}
+			else if (touches[num].phase == TouchPhase.Ended && playButton != null && clicked == flag)
+			{
+				playButton.enabled = true;
+				playClickButton.enabled = false;
+				Application.LoadLevel("SelectCarMenu");
+			}
+			if (touches[num].phase == TouchPhase.Began && optionsButton.HitTest(touches[num].position))
+			{
+				audio.PlayOneShot(impact);
+				optionsButton.enabled = false;
+				optionsClickButton.enabled = true;
+				clicked1 = true;
+			}
+			else if (touches[num].phase == TouchPhase.Ended && optionsButton != null && clicked1 == flag)
+			{
+				optionsButton.enabled = true;
+				optionsClickButton.enabled = false;
+				Application.LoadLevel("Options");
+			}
+			if (touches[num].phase == TouchPhase.Began && exitButton.HitTest(touches[num].position))
+			{
+				audio.PlayOneShot(impact);
+				exitButton.enabled = false;
+				exitClickButton.enabled = true;
+				clicked2 = true;
+			}
+			else if (touches[num].phase == TouchPhase.Ended && exitButton != null && clicked2 == flag)
+			{
+				exitButton.enabled = true;
+				exitClickButton.enabled = false;
+				// Application.Quit does nothing in the editor; it only closes the app in a built
+				// player.
+				Application.Quit();
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,50 @@
+using UnityEngine;
+
+/// <summary>
+/// Back button that returns to SelectCarMenu when a touch is released after pressing it.
+/// </summary>
+public class SLBack : MonoBehaviour {
+	
+	public GUITexture backButton;
+	public GUITexture backClickButton;
+
+	private float xPos;
+	private float yPos;
+	
+	public AudioClip impact;
+	
+	public bool clicked=false;
+	
+	// Use this for initialization
+	public void Start () 
+	{
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+	
+		xPos = Screen.width;
+		yPos = Screen.height;	
+		
+		backButton.pixelInset=new Rect(-0.1f*xPos,-0.1f*yPos, 0.15f*xPos, 0.2f*yPos);
+		backClickButton.pixelInset=new Rect(-0.1f*xPos,-0.1f*yPos, 0.15f*xPos, 0.2f*yPos);
+	}
+	
+	// Update is called once per frame
+	public void Update () 
+	{
+		foreach (Touch t in Input.touches)
+		{
+			if(t.phase == TouchPhase.Began && backButton.HitTest(t.position))
+            {
+				audio.PlayOneShot(impact);
+				backButton.enabled = false;
+				backClickButton.enabled = true;
+				clicked=true;
+			}
+			else if(t.phase == TouchPhase.Ended && backButton != null && clicked == true)
+			{
+				backButton.enabled = true;
+				backClickButton.enabled = false;
+				Application.LoadLevel ("SelectCarMenu");
+			}
+		}
+	}
+}

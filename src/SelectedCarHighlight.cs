@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class SelectedCarHighlight : MonoBehaviour
+{
+	/// <summary>
+	/// Hides its own GameObject on the first Update, so it stays visible for at most one frame
+	/// after being enabled.
+	/// </summary>
+	public virtual void Update()
+	{
+		((Component)this).gameObject.SetActive(false);
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class SettingsMenu : MonoBehaviour
+{
+	public GUITexture SettingsButton;
+
+	private float xPos;
+
+	private float yPos;
+
+	public virtual void Awake()
+	{
+		// Needs a GameObject named "Menu" with a GUITexture in the scene, or Start fails on a null
+		// button.
+		this.SettingsButton = GameObject.Find("Menu").guiTexture;
+	}
+
+	public virtual void Start()
+	{
+		this.xPos = (float)Screen.width;
+		this.yPos = (float)Screen.height;
+		// Inset of (-0.1w, -0.1h, 0.3w, 0.4h); on a 1000x500 screen that is x -100..200, y
+		// -50..150 px.
+		this.SettingsButton.pixelInset = new Rect(-0.1f * this.xPos, -0.1f * this.yPos, 0.3f * this.xPos, 0.4f * this.yPos);
+	}
+
+	public virtual void Update()
+	{
+        foreach (Touch ua in Input.touches)
+        {
+            // Only Stationary shows the pressed look; a finger that is moving over the button is
+            // treated as neither pressed nor released.
+            if (ua.phase == TouchPhase.Stationary && ((GUIElement)this.SettingsButton).HitTest(ua.position))
+            {
+                // Textures are loaded from Resources on every matching frame, not cached.
+                UnityEngine.Object menuClickTexture = Resources.Load("MenuClick");
+                ((Component)this.SettingsButton).guiTexture.texture = ((Texture)menuClickTexture);
+                Debug.Log("Settings Menu");
+            }
+            else if (ua.phase == TouchPhase.Ended && this.SettingsButton != null)
+            {
+                UnityEngine.Object menuTexture = Resources.Load("Menu");
+                ((Component)this.SettingsButton).guiTexture.texture = ((Texture)menuTexture);
+            }
+        }
+    }
+
+	public virtual void Main()
+	{
+	}
+}

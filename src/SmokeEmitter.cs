@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class SmokeEmitter : MonoBehaviour
+{
+	/// <summary>
+	/// Emission is switched off every frame, which overrides anything that turns it on earlier in
+	/// the frame.
+	/// </summary>
+	public virtual void Update()
+	{
+		((Component)this).particleEmitter.emit = false;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,104 @@
+using System;
+using System.Collections;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class SwipeMenu : MonoBehaviour
+{
+	/// <summary>
+	/// -1 means no finger is being tracked; only one swipe is followed at a time.
+	/// </summary>
+	public int SwipeID;
+
+	public float minMovement;
+
+	public Vector3 temp;
+
+	public bool swiping;
+
+	public Vector2 StartPos;
+
+	public float rotationAmount;
+
+	public SwipeMenu()
+	{
+		this.SwipeID = -1;
+		this.minMovement = 20f;
+		this.rotationAmount = 5f;
+	}
+
+	public virtual void Update()
+	{
+		// Keeps the strip's world x within 0..68, which is 4 steps of 17.
+		float clampedX = Mathf.Clamp(((Component)this).transform.position.x, 0f, 68f);
+		Vector3 position = ((Component)this).transform.position;
+		position.x = clampedX;
+		((Component)this).transform.position = position;
+        foreach (Touch ua in Input.touches)
+        {
+            Vector2 touchPosition = ua.position;
+            if (ua.phase == TouchPhase.Began && this.SwipeID == -1)
+            {
+                this.SwipeID = ua.fingerId;
+                this.StartPos = touchPosition;
+            }
+            else if (ua.fingerId == this.SwipeID)
+            {
+                Vector2 delta = touchPosition - this.StartPos;
+                if (ua.phase == TouchPhase.Moved && !(delta.magnitude <= this.minMovement))
+                {
+                    // Clears the tracked finger so one drag gives at most one swipe; the same
+                    // finger must lift and touch again to swipe again.
+                    this.SwipeID = -1;
+                    // Horizontal only when |dx| > |dy|; a tie counts as vertical.
+                    if (!(Mathf.Abs(delta.x) <= Mathf.Abs(delta.y)))
+                    {
+                        // Subtracting (-17, 0, 0) moves the strip +17 on a left swipe; a right
+                        // swipe moves it -17, so the strip moves opposite to the finger.
+                        if (delta.x <= 0f)
+                        {
+                            // swiping is set here but is reset only by waitalittle, which nothing
+                            // shown starts.
+                            this.swiping = true;
+                            Debug.Log("Swipe Left Found");
+                            ((Component)this).transform.localPosition = ((Component)this).transform.localPosition - new Vector3(-17f, 0f, 0f);
+                        }
+                        else
+                        {
+                            this.swiping = true;
+                            Debug.Log("Swipe Right Found");
+                            ((Component)this).transform.localPosition = ((Component)this).transform.localPosition - new Vector3(17f, 0f, 0f);
+                        }
+                    }
+                    else if (delta.y <= 0f)
+                    {
+                        Debug.Log("Swipe Down Found");
+                    }
+                    else
+                    {
+                        Debug.Log("Swipe Up Found");
+                    }
+                }
+                else if (ua.phase == TouchPhase.Canceled || ua.phase == TouchPhase.Ended)
+                {
+                    this.SwipeID = -1;
+                }
+            }
+        }
+	}
+
+	/// <summary>
+	/// Clears swiping after one second; it only runs if started as a coroutine.
+	/// </summary>
+	public virtual IEnumerator waitalittle()
+	{
+		yield return new WaitForSeconds(1f);
+		this.swiping = false;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class WheelAlignment_Script : MonoBehaviour
+{
+	public WheelCollider CorrespondingCollider;
+
+	public GameObject SlipPrefab;
+
+	public float RotationValue;
+
+	public virtual void Update()
+	{
+		RaycastHit raycastHit = default(RaycastHit);
+		// Casts from the collider's centre in world space, down along the collider's local down
+		// axis.
+		Vector3 vector = ((Component)this.CorrespondingCollider).transform.TransformPoint(this.CorrespondingCollider.center);
+		// The ray reaches suspensionDistance + radius, so a hit means the wheel touches the
+		// ground.
+		if (Physics.Raycast(vector, -((Component)this.CorrespondingCollider).transform.up, out raycastHit, this.CorrespondingCollider.suspensionDistance + this.CorrespondingCollider.radius))
+		{
+			((Component)this).transform.position = raycastHit.point + ((Component)this.CorrespondingCollider).transform.up * this.CorrespondingCollider.radius;
+		}
+		else
+		{
+			((Component)this).transform.position = vector - ((Component)this.CorrespondingCollider).transform.up * this.CorrespondingCollider.suspensionDistance;
+		}
+		((Component)this).transform.rotation = ((Component)this.CorrespondingCollider).transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, 0f);
+		// rpm * 6 converts revolutions per minute to degrees per second (360 / 60); e.g. 100 rpm
+		// turns the mesh 600 degrees a second. RotationValue grows without bound.
+		this.RotationValue += this.CorrespondingCollider.rpm * 6 * Time.deltaTime;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class WheelsOnBus : MonoBehaviour
+{
+	public WheelCollider CurrentwheelCollider;
+
+	public Transform CurrentwheelMesh;
+
+	public virtual void Update()
+	{
+		RaycastHit raycastHit = default(RaycastHit);
+		// Unlike WheelAlignment_Script this casts from the collider transform's position, ignoring
+		// the center offset, and sets only position, never rotation.
+		if (Physics.Raycast(((Component)this.CurrentwheelCollider).transform.position, -((Component)this.CurrentwheelCollider).transform.up, out raycastHit, this.CurrentwheelCollider.suspensionDistance + this.CurrentwheelCollider.radius))
+		{
+			// The mesh centre sits one radius above the contact point.
+			this.CurrentwheelMesh.position = raycastHit.point + ((Component)this.CurrentwheelCollider).transform.up * this.CurrentwheelCollider.radius;
+		}
+		else
+		{
+			// No ground in range: the mesh hangs at full suspension travel.
+			this.CurrentwheelMesh.position = ((Component)this.CurrentwheelCollider).transform.position - ((Component)this.CurrentwheelCollider).transform.up * this.CurrentwheelCollider.suspensionDistance;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}
