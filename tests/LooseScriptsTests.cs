@@ -1,0 +1,154 @@
+using UnityEngine;
+using Xunit;
+
+// Jobs 16-19: the scripts that no scene holds, set up as a scene would set them up.
+public class LooseScriptsTests : Stage
+{
+	[Fact]
+	public void SingleButtonsOpenTheirSceneOrQuitShowingTheirPressedLook()
+	{
+		Play(() =>
+		{
+			HelpScript help = Script<HelpScript>("Help");
+			help.helpButton = Picture("help", 0.5f, 0.5f);
+			help.helpClickButton = Picture("helpClick", 0.5f, 0.5f);
+			help.impact = Clip();
+		}, "Help");
+		Frame(TouchPhase.Ended, 100, 100);
+		Assert.Equal("Help", Engine.Scene);
+
+		Play(() =>
+		{
+			OptionsScript options = Script<OptionsScript>("Options");
+			options.optionsButton = Picture("options", 0.5f, 0.5f);
+			options.optionsClickButton = Picture("optionsClick", 0.5f, 0.5f);
+			options.impact = Clip();
+		}, "Options");
+		Frame(TouchPhase.Ended, 600, 350);
+		Assert.Equal("Test", Engine.Scene);
+		Frame(TouchPhase.Began, 600, 350);
+		Assert.False(GameObject.Find("options").guiTexture.enabled);
+		Frame(TouchPhase.Ended, 600, 350);
+		Assert.Equal("Options", Engine.Scene);
+
+		Play(() =>
+		{
+			ExitScript exit = Script<ExitScript>("Exit");
+			exit.exitButton = Picture("exit", 0.5f, 0.5f);
+			exit.exitClickButton = Picture("exitClick", 0.5f, 0.5f);
+			exit.impact = Clip();
+		});
+		Frame(TouchPhase.Ended, 600, 350);
+		Assert.False(Engine.Quit);
+		Frame(TouchPhase.Began, 600, 350);
+		Frame(TouchPhase.Ended, 600, 350);
+		Assert.True(Engine.Quit);
+
+		Play(() =>
+		{
+			Picture("Close", 0.5f, 0.5f);
+			new GameObject("CloseMenu").AddComponent(typeof(CloseMenu));
+		});
+		GUITexture close = GameObject.Find("Close").guiTexture;
+		Frame(TouchPhase.Stationary, 600, 350);
+		Assert.Equal("CloseClick", close.texture.name);
+		Assert.False(Engine.Quit);
+		Frame(TouchPhase.Ended, 600, 350);
+		Assert.Equal("Close", close.texture.name);
+		Assert.True(Engine.Quit);
+	}
+
+	[Fact]
+	public void CamerasFollowTheirTarget()
+	{
+		GameObject target = null;
+		SmoothFollow dead = null;
+		FollowCamera behind = null;
+		Camera view = null;
+		Play(() =>
+		{
+			target = new GameObject("Car");
+			target.transform.position = new Vector3(0.3f, 0, 0);
+			dead = Add<SmoothFollow>(new GameObject("DeadZone"));
+			dead.target = target.transform;
+			behind = Add<FollowCamera>(new GameObject("Behind"));
+			behind.target = target.transform;
+			behind.transform.position = new Vector3(7, -1, 0);
+			GameObject offset = new GameObject("Offset");
+			view = Add<Camera>(offset);
+			Add<CameraSmoothFollow>(offset).target = target.transform;
+			view.GetComponent<CameraSmoothFollow>().xOffset = 0.25f;
+			view.GetComponent<CameraSmoothFollow>().yOffset = 0.75f;
+		});
+		Wait(0.1f);
+		Assert.Equal(0, dead.transform.position.x);
+
+		target.transform.position = new Vector3(5, 3, 4);
+		Wait(1);
+		Assert.Equal(5, dead.transform.position.x);
+		Vector3 back = target.transform.position - behind.transform.position;
+		Assert.Equal(10, back.magnitude, 3);
+		Vector3 looking = behind.transform.rotation * Vector3.forward - back.normalized;
+		Assert.Equal(0, looking.magnitude, 3);
+		Vector3 seen = view.WorldToViewportPoint(target.transform.position);
+		Assert.Equal(0.25f, seen.x, 2);
+		Assert.Equal(0.75f, seen.y, 2);
+	}
+
+	[Fact]
+	public void SelectorsStepWithinTheirRangeAndKeepTheirPlace()
+	{
+		LocGameMenuControl arrows = null;
+		Play(() =>
+		{
+			arrows = Script<LocGameMenuControl>("Main Camera");
+			arrows.forwardButton = Picture("forward", 0.9f, 0.2f);
+			arrows.forwardClickButton = Picture("forwardClick", 0.9f, 0.2f);
+			arrows.backwardButton = Picture("backward", 0.1f, 0.2f);
+			arrows.backwardClickButton = Picture("backwardClick", 0.1f, 0.2f);
+			arrows.impact = Clip();
+		});
+		for (int i = 0; i < 4; i++)
+		{
+			Frame(TouchPhase.Began, 1150, 140);
+			Frame(TouchPhase.Ended, 1150, 140);
+		}
+		Assert.Equal(51, arrows.transform.position.x);
+		Frame(TouchPhase.Began, 130, 140);
+		Assert.Equal(34, arrows.transform.position.x);
+		arrows.transform.position = new Vector3(17, 2, -10.41f);
+		arrows.Save();
+		arrows.transform.position = new Vector3(0, 0, 0);
+		arrows.Load();
+		Assert.Equal(new Vector3(17, 2, -10.41f), arrows.transform.position);
+
+		SwipeMenu swipe = null;
+		Play(() => swipe = Add<SwipeMenu>(new GameObject("Strip")));
+		Frame(TouchPhase.Began, 600, 300);
+		Frame(TouchPhase.Moved, 590, 300);
+		Frame(TouchPhase.Ended, 590, 300);
+		Assert.Equal(0, swipe.transform.position.x);
+		Assert.False(swipe.swiping);
+		for (int i = 0; i < 5; i++)
+		{
+			Frame(TouchPhase.Began, 600, 300);
+			Frame(TouchPhase.Moved, 560, 310);
+			Frame(TouchPhase.Ended, 560, 310);
+		}
+		Assert.True(swipe.swiping);
+		Assert.Equal(68, swipe.transform.position.x);
+		Frame(TouchPhase.Began, 600, 300);
+		Frame(TouchPhase.Moved, 640, 300);
+		Assert.Equal(51, swipe.transform.position.x);
+	}
+
+	[Fact]
+	public void ResetLeavesNoSave()
+	{
+		Play(() => new GameObject("Reset").AddComponent(typeof(DeletePrefrences)));
+		PlayerPrefs.SetInt("GreenCoin", 5);
+		PlayerPrefs.SetString("Vechicle", "G1V2");
+		Engine.Frame(null);
+		Assert.Empty(PlayerPrefs.All);
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test starts from a fresh engine, and from the game's statics as a new start has them.
+public abstract class Stage
+{
+	protected Stage()
+	{
+		Engine.Reset();
+		FuelBarScript.health = 1.02f;
+		GameOverMenu.gameOverActive = false;
+		SelectLocation.levelLoaded = false;
+	}
+
+	// Builds the scene as a load does, so that Awake comes once every object and field is set.
+	protected static void Play(Action build, params string[] others)
+	{
+		Engine.Reset();
+		Engine.Register("Test", build);
+		foreach (string name in others)
+			Engine.Register(name, delegate { });
+		Engine.Load("Test");
+	}
+
+	protected static T Add<T>(GameObject go) where T : Component { return (T)go.AddComponent(typeof(T)); }
+
+	protected static T Script<T>(string name) where T : Component
+	{
+		GameObject go = new GameObject(name);
+		Add<AudioSource>(go);
+		return Add<T>(go);
+	}
+
+	protected static AudioClip Clip() { return new AudioClip { name = "click", length = 0.5f }; }
+
+	protected static GUITexture Picture(string name, float x, float y)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.position = new Vector3(x, y, 0);
+		GUITexture t = Add<GUITexture>(go);
+		t.texture = new Texture2D { name = name };
+		return t;
+	}
+
+	protected static void Frame(TouchPhase phase, float x, float y, int finger = 0)
+	{
+		Engine.Frame(new[] { new Touch { fingerId = finger, phase = phase, position = new Vector2(x, y) } });
+	}
+
+	protected static void Wait(float seconds)
+	{
+		for (float t = 0; t < seconds; t += Engine.Step)
+			Engine.Frame(null);
+	}
+}
