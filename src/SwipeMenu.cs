@@ -59,8 +59,7 @@ public class SwipeMenu : MonoBehaviour
                         // swipe moves it -17, so the strip moves opposite to the finger.
                         if (delta.x <= 0f)
                         {
-                            // swiping is set here but is reset only by waitalittle, which nothing
-                            // shown starts.
+                            // swiping is set here; waitalittle clears it a second later.
                             this.swiping = true;
                             Debug.Log("Swipe Left Found");
                             ((Component)this).transform.localPosition = ((Component)this).transform.localPosition - new Vector3(-17f, 0f, 0f);
@@ -71,6 +70,7 @@ public class SwipeMenu : MonoBehaviour
                             Debug.Log("Swipe Right Found");
                             ((Component)this).transform.localPosition = ((Component)this).transform.localPosition - new Vector3(17f, 0f, 0f);
                         }
+                        this.StartCoroutine(this.waitalittle());
                     }
                     else if (delta.y <= 0f)
                     {
@@ -90,7 +90,7 @@ public class SwipeMenu : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Clears swiping after one second; it only runs if started as a coroutine.
+	/// Clears swiping one second after a sideways swipe starts it.
 	/// </summary>
 	public virtual IEnumerator waitalittle()
 	{

@@ -137,6 +137,8 @@ public class LooseScriptsTests : Stage
 		}
 		Assert.True(swipe.swiping);
 		Assert.Equal(68, swipe.transform.position.x);
+		Wait(1.1f);
+		Assert.False(swipe.swiping);
 		Frame(TouchPhase.Began, 600, 300);
 		Frame(TouchPhase.Moved, 640, 300);
 		Assert.Equal(51, swipe.transform.position.x);
