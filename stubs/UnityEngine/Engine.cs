@@ -42,6 +42,7 @@ namespace UnityEngine
 		public static bool Quit { get; internal set; }
 		public static List<Drawing> Drawn { get; private set; }
 		public static Action<string> Print = delegate { };
+		public static Action<string> Loaded = delegate { };
 		public static IEnumerable<GameObject> Objects { get { return objects; } }
 
 		public static void Reset()
@@ -58,6 +59,7 @@ namespace UnityEngine
 			Quit = false;
 			Drawn = new List<Drawing>();
 			Print = delegate { };
+			Loaded = delegate { };
 			Time.timeScale = 1;
 			Time.deltaTime = 0;
 			Screen.width = 1280;
@@ -97,10 +99,12 @@ namespace UnityEngine
 			objects = new List<GameObject>();
 			behaviours = new List<MonoBehaviour>();
 			dying.Clear();
+			Drawn = new List<Drawing>();
 			building = true;
 			try { scene.Value(); }
 			finally { building = false; }
 			Scene = scene.Key;
+			Loaded(Scene);
 			foreach (MonoBehaviour b in behaviours.ToArray())
 				Wake(b);
 		}
@@ -240,7 +244,7 @@ namespace UnityEngine
 		static void Kill(Object obj)
 		{
 			GameObject go = obj as GameObject;
-			if (go == null)
+			if ((object)go == null)
 			{
 				Component c = (Component)obj;
 				c.destroyed = true;

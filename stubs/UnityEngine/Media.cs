@@ -70,10 +70,10 @@ namespace UnityEngine
 
 	public abstract class GUIElement : Behaviour
 	{
-		internal abstract Rect screenRect { get; }
+		public abstract Rect GetScreenRect();
 
 		// Whether or not the element shows: the scripts test buttons they hid a moment before.
-		public bool HitTest(Vector3 screenPosition) { return screenRect.Holds(screenPosition.x, screenPosition.y); }
+		public bool HitTest(Vector3 screenPosition) { return GetScreenRect().Holds(screenPosition.x, screenPosition.y); }
 	}
 
 	public class GUITexture : GUIElement
@@ -81,13 +81,10 @@ namespace UnityEngine
 		public Texture texture;
 		public Rect pixelInset;
 
-		internal override Rect screenRect
+		public override Rect GetScreenRect()
 		{
-			get
-			{
-				Vector3 p = transform.position;
-				return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
-			}
+			Vector3 p = transform.position;
+			return new Rect(p.x * Screen.width + pixelInset.x, p.y * Screen.height + pixelInset.y, pixelInset.width, pixelInset.height);
 		}
 	}
 
@@ -97,13 +94,10 @@ namespace UnityEngine
 		public int fontSize;
 		public Vector2 pixelOffset;
 
-		internal override Rect screenRect
+		public override Rect GetScreenRect()
 		{
-			get
-			{
-				Vector3 p = transform.position;
-				return new Rect(p.x * Screen.width + pixelOffset.x, p.y * Screen.height + pixelOffset.y, 0, 0);
-			}
+			Vector3 p = transform.position;
+			return new Rect(p.x * Screen.width + pixelOffset.x, p.y * Screen.height + pixelOffset.y, 0, 0);
 		}
 	}
 

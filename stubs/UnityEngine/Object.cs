@@ -43,7 +43,7 @@ namespace UnityEngine
 			Engine.Enter(this);
 		}
 
-		internal bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
+		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public Transform transform { get { return (Transform)components[0]; } }
 		public GUITexture guiTexture { get { return (GUITexture)GetComponent(typeof(GUITexture)); } }
@@ -77,6 +77,7 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() where T : Component { return (T)GetComponent(typeof(T)); }
+		public Component[] GetComponents(Type type) { return components.FindAll(type.IsInstanceOfType).ToArray(); }
 
 		public static GameObject Find(string name)
 		{
