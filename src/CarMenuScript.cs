@@ -33,17 +33,17 @@ void Update(){
 	}
 	
 /// <summary>
-/// Moves MyBoxLeft 5 units per frame. It acts only when MyBoxLeft is exactly 200 or 20.
+/// Slides MyBoxLeft 5 units per frame from -200 to 20, or from 20 back to -200.
 /// </summary>
 public IEnumerator AnimateBox(){
-		if(MyBoxLeft==200){
+		if(MyBoxLeft==-200){
 			while(MyBoxLeft<20){
 				MyBoxLeft+=5;
 				yield return null;
 			}
 		}
 		else if(MyBoxLeft==20){
-			while(MyBoxLeft>200){
+			while(MyBoxLeft>-200){
 				MyBoxLeft-=5;
 				yield return null;
 			}

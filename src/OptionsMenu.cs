@@ -150,16 +150,15 @@ public class OptionsMenu : MonoBehaviour
 					PlayerPrefs.SetString("SOUND", "ON");
 					OffSoundButton.gameObject.SetActive(false);
 					OnSoundButton.gameObject.SetActive(true);
-					// The listener is paused when SOUND becomes "ON" and resumed when it becomes
-					// "OFF", so the stored word and the audible state run opposite ways.
-					AudioListener.pause = true;
+					// The listener plays when SOUND becomes "ON" and is paused when it becomes "OFF".
+					AudioListener.pause = false;
 				}
 				else if (PlayerPrefs.GetString("SOUND") == "ON")
 				{
 					PlayerPrefs.SetString("SOUND", "OFF");
 					OffSoundButton.gameObject.SetActive(true);
 					OnSoundButton.gameObject.SetActive(false);
-					AudioListener.pause = false;
+					AudioListener.pause = true;
 				}
 				clicked2 = false;
 			}

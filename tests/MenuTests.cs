@@ -54,6 +54,30 @@ public class MenuTests : Stage
 	}
 
 	[Fact]
+	public void SoundOnLetsTheGamePlayAndOffPausesIt()
+	{
+		Open("Options");
+		Tap("SoundOff");
+		Assert.Equal("ON", PlayerPrefs.GetString("SOUND"));
+		Assert.False(AudioListener.pause);
+		Tap("SoundOn");
+		Assert.True(AudioListener.pause);
+	}
+
+	[Fact]
+	public void SpaceSlidesTheCarMenuBoxInAndOut()
+	{
+		Open("SelectCarMenu");
+		Engine.Frame(null, "space");
+		Assert.Equal(-195, Engine.Drawn.Find(d => d.what == "Icon").rect.x);
+		Wait(1);
+		Assert.Equal(20, Engine.Drawn.Find(d => d.what == "Icon").rect.x);
+		Engine.Frame(null, "space");
+		Wait(1);
+		Assert.Equal(-200, Engine.Drawn.Find(d => d.what == "Icon").rect.x);
+	}
+
+	[Fact]
 	public void CarSelectionOpensLocationsOrThePanelStepsPagesAndShowsTotalsAndPaint()
 	{
 		Open("SelectCarMenu", () => PlayerPrefs.SetInt("BuyCar3", 3));
