@@ -364,7 +364,7 @@ namespace UnityEngine
 			}
 		}
 
-		internal static IEnumerable<T> Live<T>() where T : Component
+		internal static IEnumerable<T> InScene<T>() where T : Component
 		{
 			foreach (GameObject go in objects.ToArray())
 				if (go.activeInHierarchy)

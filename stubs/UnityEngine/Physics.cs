@@ -121,7 +121,7 @@ namespace UnityEngine
 		{
 			hitInfo = default(RaycastHit);
 			Vector3 d = direction.normalized;
-			foreach (BoxCollider box in Engine.Live<BoxCollider>())
+			foreach (BoxCollider box in Engine.InScene<BoxCollider>())
 			{
 				float t = box.Enter(origin, d);
 				if (t >= 0 && t <= maxDistance)
@@ -137,7 +137,7 @@ namespace UnityEngine
 		public static Collider[] OverlapSphere(Vector3 position, float radius)
 		{
 			List<Collider> found = new List<Collider>();
-			foreach (BoxCollider box in Engine.Live<BoxCollider>())
+			foreach (BoxCollider box in Engine.InScene<BoxCollider>())
 				if ((box.Closest(position) - position).magnitude <= radius)
 					found.Add(box);
 			return found.ToArray();
@@ -153,7 +153,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (Camera c in Engine.Live<Camera>())
+				foreach (Camera c in Engine.InScene<Camera>())
 					if (c.enabled && c.gameObject.tag == "MainCamera")
 						return c;
 				return null;
