@@ -297,11 +297,7 @@ namespace UnityEngine
 				Enter(go);
 			foreach (GameObject go in made)
 				foreach (Component c in go.components.ToArray())
-					if (c is MonoBehaviour)
-					{
-						behaviours.Add((MonoBehaviour)c);
-						Wake((MonoBehaviour)c);
-					}
+					Added(c);
 			return (Object)map[original];
 		}
 
