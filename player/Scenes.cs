@@ -28,21 +28,21 @@ public static class Scenes
 
 	static GameObject Obj(string name) { return Obj(name, null, 0, 0, 0); }
 
-	static T Add<T>(GameObject go) where T : Component { return (T)go.AddComponent(typeof(T)); }
+	public static T Add<T>(GameObject go) where T : Component { return (T)go.AddComponent(typeof(T)); }
 
 	// A script on an object of its own, with the AudioSource that plays its clips.
-	static T Script<T>(string name) where T : Component
+	public static T Script<T>(string name) where T : Component
 	{
 		GameObject go = Obj(name);
 		Add<AudioSource>(go);
 		return Add<T>(go);
 	}
 
-	static AudioClip Clip(string name) { return new AudioClip { name = name, length = 0.5f }; }
+	public static AudioClip Clip(string name) { return new AudioClip { name = name, length = 0.5f }; }
 
 	static Texture2D Picture(string name) { return new Texture2D { name = name }; }
 
-	static GUITexture Tex(string name, float x, float y, GameObject parent)
+	public static GUITexture Tex(string name, float x, float y, GameObject parent)
 	{
 		GUITexture t = Add<GUITexture>(Obj(name, parent, x, y, 0));
 		t.texture = Picture(name);

@@ -9,20 +9,20 @@ public class LooseScriptsTests : Stage
 	{
 		Play(() =>
 		{
-			HelpScript help = Script<HelpScript>("Help");
-			help.helpButton = Picture("help", 0.5f, 0.5f);
-			help.helpClickButton = Picture("helpClick", 0.5f, 0.5f);
-			help.impact = Clip();
+			HelpScript help = Scenes.Script<HelpScript>("Help");
+			help.helpButton = Scenes.Tex("help", 0.5f, 0.5f, null);
+			help.helpClickButton = Scenes.Tex("helpClick", 0.5f, 0.5f, null);
+			help.impact = Scenes.Clip("Click");
 		}, "Help");
 		Frame(TouchPhase.Ended, 100, 100);
 		Assert.Equal("Help", Engine.Scene);
 
 		Play(() =>
 		{
-			OptionsScript options = Script<OptionsScript>("Options");
-			options.optionsButton = Picture("options", 0.5f, 0.5f);
-			options.optionsClickButton = Picture("optionsClick", 0.5f, 0.5f);
-			options.impact = Clip();
+			OptionsScript options = Scenes.Script<OptionsScript>("Options");
+			options.optionsButton = Scenes.Tex("options", 0.5f, 0.5f, null);
+			options.optionsClickButton = Scenes.Tex("optionsClick", 0.5f, 0.5f, null);
+			options.impact = Scenes.Clip("Click");
 		}, "Options");
 		Frame(TouchPhase.Ended, 600, 350);
 		Assert.Equal("Test", Engine.Scene);
@@ -33,10 +33,10 @@ public class LooseScriptsTests : Stage
 
 		Play(() =>
 		{
-			ExitScript exit = Script<ExitScript>("Exit");
-			exit.exitButton = Picture("exit", 0.5f, 0.5f);
-			exit.exitClickButton = Picture("exitClick", 0.5f, 0.5f);
-			exit.impact = Clip();
+			ExitScript exit = Scenes.Script<ExitScript>("Exit");
+			exit.exitButton = Scenes.Tex("exit", 0.5f, 0.5f, null);
+			exit.exitClickButton = Scenes.Tex("exitClick", 0.5f, 0.5f, null);
+			exit.impact = Scenes.Clip("Click");
 		});
 		Frame(TouchPhase.Ended, 600, 350);
 		Assert.False(Engine.Quit);
@@ -46,7 +46,7 @@ public class LooseScriptsTests : Stage
 
 		Play(() =>
 		{
-			Picture("Close", 0.5f, 0.5f);
+			Scenes.Tex("Close", 0.5f, 0.5f, null);
 			new GameObject("CloseMenu").AddComponent(typeof(CloseMenu));
 		});
 		GUITexture close = GameObject.Find("Close").guiTexture;
@@ -69,14 +69,14 @@ public class LooseScriptsTests : Stage
 		{
 			target = new GameObject("Car");
 			target.transform.position = new Vector3(0.3f, 0, 0);
-			dead = Add<SmoothFollow>(new GameObject("DeadZone"));
+			dead = Scenes.Add<SmoothFollow>(new GameObject("DeadZone"));
 			dead.target = target.transform;
-			behind = Add<FollowCamera>(new GameObject("Behind"));
+			behind = Scenes.Add<FollowCamera>(new GameObject("Behind"));
 			behind.target = target.transform;
 			behind.transform.position = new Vector3(7, -1, 0);
 			GameObject offset = new GameObject("Offset");
-			view = Add<Camera>(offset);
-			Add<CameraSmoothFollow>(offset).target = target.transform;
+			view = Scenes.Add<Camera>(offset);
+			Scenes.Add<CameraSmoothFollow>(offset).target = target.transform;
 			view.GetComponent<CameraSmoothFollow>().xOffset = 0.25f;
 			view.GetComponent<CameraSmoothFollow>().yOffset = 0.75f;
 		});
@@ -101,12 +101,12 @@ public class LooseScriptsTests : Stage
 		LocGameMenuControl arrows = null;
 		Play(() =>
 		{
-			arrows = Script<LocGameMenuControl>("Main Camera");
-			arrows.forwardButton = Picture("forward", 0.9f, 0.2f);
-			arrows.forwardClickButton = Picture("forwardClick", 0.9f, 0.2f);
-			arrows.backwardButton = Picture("backward", 0.1f, 0.2f);
-			arrows.backwardClickButton = Picture("backwardClick", 0.1f, 0.2f);
-			arrows.impact = Clip();
+			arrows = Scenes.Script<LocGameMenuControl>("Main Camera");
+			arrows.forwardButton = Scenes.Tex("forward", 0.9f, 0.2f, null);
+			arrows.forwardClickButton = Scenes.Tex("forwardClick", 0.9f, 0.2f, null);
+			arrows.backwardButton = Scenes.Tex("backward", 0.1f, 0.2f, null);
+			arrows.backwardClickButton = Scenes.Tex("backwardClick", 0.1f, 0.2f, null);
+			arrows.impact = Scenes.Clip("Click");
 		});
 		for (int i = 0; i < 4; i++)
 		{
@@ -123,7 +123,7 @@ public class LooseScriptsTests : Stage
 		Assert.Equal(new Vector3(17, 2, -10.41f), arrows.transform.position);
 
 		SwipeMenu swipe = null;
-		Play(() => swipe = Add<SwipeMenu>(new GameObject("Strip")));
+		Play(() => swipe = Scenes.Add<SwipeMenu>(new GameObject("Strip")));
 		Frame(TouchPhase.Began, 600, 300);
 		Frame(TouchPhase.Moved, 590, 300);
 		Frame(TouchPhase.Ended, 590, 300);

@@ -76,26 +76,6 @@ public abstract class Stage
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 
-	protected static T Add<T>(GameObject go) where T : Component { return (T)go.AddComponent(typeof(T)); }
-
-	protected static T Script<T>(string name) where T : Component
-	{
-		GameObject go = new GameObject(name);
-		Add<AudioSource>(go);
-		return Add<T>(go);
-	}
-
-	protected static AudioClip Clip() { return new AudioClip { name = "click", length = 0.5f }; }
-
-	protected static GUITexture Picture(string name, float x, float y)
-	{
-		GameObject go = new GameObject(name);
-		go.transform.position = new Vector3(x, y, 0);
-		GUITexture t = Add<GUITexture>(go);
-		t.texture = new Texture2D { name = name };
-		return t;
-	}
-
 	protected static void Frame(TouchPhase phase, float x, float y, int finger = 0)
 	{
 		Engine.Frame(new[] { new Touch { fingerId = finger, phase = phase, position = new Vector2(x, y) } });
