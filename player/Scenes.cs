@@ -2,8 +2,9 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The game's scenes, built in code with the real scripts, in place of the editor's scene files
-/// (see ../shared/scenes.md). Pictures, clips and materials are blank stand-ins with names.
+/// The game's scenes, built in code with the real scripts, in place of the editor's scene files,
+/// and registered in build order so that LoadLevel by name and by index both land. Pictures,
+/// clips and materials are blank stand-ins with names.
 /// </summary>
 public static class Scenes
 {
@@ -269,6 +270,9 @@ public static class Scenes
 		score.redCoinTexture = Tex("RedCoinBar", 0.5f, 0.5f, hud);
 		score.greenCoinTextUi = Text("GreenCoinText", hud);
 		score.redCoinTextUi = Text("RedCoinText", hud);
+		// CoinScore offsets both texts alike, so each stands where its number falls on its own bar.
+		score.greenCoinTextUi.transform.position = new Vector3(0.1f, 0.91f, 0);
+		score.redCoinTextUi.transform.position = new Vector3(0.1f, 0.81f, 0);
 		Dictionary<string, object> ends = new Dictionary<string, object>
 		{
 			{ "scoreHolder", hud }, { "scoreUIObject", hud }, { "gameOverMenu", end }, { "controlMenu", controls },

@@ -105,6 +105,11 @@ public class LevelTests : Stage
 		Assert.Equal(1, PlayerPrefs.GetInt("RedCoin"));
 		Assert.Equal("1", Find("GreenCoinText").guiText.text);
 		Assert.Equal("1", Find("RedCoinText").guiText.text);
+		foreach (string coin in new[] { "Green", "Red" })
+		{
+			Rect number = Find(coin + "CoinText").guiText.GetScreenRect();
+			Assert.True(Find(coin + "CoinBar").guiTexture.HitTest(new Vector3(number.x, number.y, 0)));
+		}
 		Assert.False(Find("GreenCoin1").GetComponent<Renderer>().enabled);
 		Wait(0.6f);
 		Assert.Null(Find("GreenCoin1"));

@@ -1,5 +1,5 @@
 // Stand-in for the Unity 4 engine, not the engine: objects, components and scripts, with only
-// the members that src/ calls, doing the small work that ../shared/engine.md describes.
+// the members that src/ calls, each doing the small work that the scripts rest on.
 using System;
 using System.Collections;
 using System.Collections.Generic;
