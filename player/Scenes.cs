@@ -58,9 +58,9 @@ public static class Scenes
 		return Tex(name, x, y, parent);
 	}
 
-	static GameObject Text(string name, GameObject parent)
+	static GameObject Text(string name, float x, float y, GameObject parent)
 	{
-		GameObject go = Obj(name, parent, 0.5f, 0.5f, 0);
+		GameObject go = Obj(name, parent, x, y, 0);
 		Add<GUIText>(go).text = "";
 		return go;
 	}
@@ -100,8 +100,8 @@ public static class Scenes
 	static void CoinTotals()
 	{
 		CarMenuCoinScore coins = Add<CarMenuCoinScore>(Obj("CoinTotals"));
-		coins.greenCoinTextUi = Text("GreenCoinText", null);
-		coins.redCoinTextUi = Text("RedCoinText", null);
+		coins.greenCoinTextUi = Text("GreenCoinText", 0.5f, 0.5f, null);
+		coins.redCoinTextUi = Text("RedCoinText", 0.5f, 0.5f, null);
 		coins.greenCoinTexture = Tex("GreenCoinTexture", 0.5f, 0.5f, null);
 		coins.redCoinTexture = Tex("RedCoinTexture", 0.5f, 0.5f, null);
 	}
@@ -248,8 +248,8 @@ public static class Scenes
 		over.RedCoin = Tex("RedCoin", 0.5f, 0.5f, end);
 		over.GameOverText = Tex("GameOverText", 0.5f, 0.5f, end);
 		over.LevelCompleteText = Tex("LevelCompleteText", 0.5f, 0.5f, end);
-		over.greenText = Text("GreenText", end);
-		over.redText = Text("RedText", end);
+		over.greenText = Text("GreenText", 0.5f, 0.5f, end);
+		over.redText = Text("RedText", 0.5f, 0.5f, end);
 		over.MainButton = Button("EndMain", 0.5f, 0.5f, end, out over.MainClickButton);
 		over.RetryButton = Button("EndRetry", 0.5f, 0.5f, end, out over.RetryClickButton);
 		over.gameOverMenu = end;
@@ -262,17 +262,14 @@ public static class Scenes
 		Tex("FuelBarGreen", 0.02f, 0.93f, fuel);
 		Tex("FuelBarGui", 0.02f, 0.93f, fuel);
 		Tex("LowFuel", 0.5f, 0.5f, fuel);
-		GameObject timer = Text("Timer", null);
-		timer.transform.position = new Vector3(0.45f, 0.97f, 0);
+		GameObject timer = Text("Timer", 0.45f, 0.97f, null);
 		GameObject hud = Obj("CoinHUD");
 		CoinScore score = Add<CoinScore>(hud);
 		score.greenCoinTexture = Tex("GreenCoinBar", 0.5f, 0.5f, hud);
 		score.redCoinTexture = Tex("RedCoinBar", 0.5f, 0.5f, hud);
-		score.greenCoinTextUi = Text("GreenCoinText", hud);
-		score.redCoinTextUi = Text("RedCoinText", hud);
 		// CoinScore offsets both texts alike, so each stands where its number falls on its own bar.
-		score.greenCoinTextUi.transform.position = new Vector3(0.1f, 0.91f, 0);
-		score.redCoinTextUi.transform.position = new Vector3(0.1f, 0.81f, 0);
+		score.greenCoinTextUi = Text("GreenCoinText", 0.1f, 0.91f, hud);
+		score.redCoinTextUi = Text("RedCoinText", 0.1f, 0.81f, hud);
 		Dictionary<string, object> ends = new Dictionary<string, object>
 		{
 			{ "scoreHolder", hud }, { "scoreUIObject", hud }, { "gameOverMenu", end }, { "controlMenu", controls },
