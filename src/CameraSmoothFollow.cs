@@ -20,7 +20,7 @@ public class CameraSmoothFollow : MonoBehaviour
             // yOffset) on screen: 1,1 is the top-right corner and 0.5,0.5 the centre.
             Vector3 deltaPosition = target.position - camera.ViewportToWorldPoint(new Vector3(xOffset, yOffset, point.z));
             Vector3 destination = transform.position + deltaPosition;
-            transform.position = Vector3.SmoothDamp(transform.position, destination, ref velocity, Time.deltaTime);
+            transform.position = Vector3.SmoothDamp(transform.position, destination, ref velocity, dampTime);
 		}
     }
 }

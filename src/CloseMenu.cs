@@ -33,7 +33,8 @@ public class CloseMenu : MonoBehaviour {
 					
 				tempClose = Resources.Load ("Close");
 				CloseButton.guiTexture.texture = tempClose as Texture;
-				Application.Quit ();
+				if (CloseButton.HitTest (ua.position))
+					Application.Quit ();
 			}
 		}
 	}

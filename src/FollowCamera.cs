@@ -33,12 +33,16 @@ public class FollowCamera : MonoBehaviour
 		float currentHeight = transform.position.y;
 		// Damp the rotation around the y-axis
 		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		// Damp the height
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
 		// Convert the angle into a rotation
-		Quaternion currentRotation = Quaternion.Euler(0, 0, currentRotationAngle);
+		Quaternion currentRotation = Quaternion.Euler(0, currentRotationAngle, 0);
 		// Set the position of the camera on the x-z plane to:
 		// distance meters behind the target
 		transform.position = target.position;
 		transform.position -= currentRotation * Vector3.forward * distance;
+		// Set the height of the camera
+		transform.position = new Vector3(transform.position.x, currentHeight, transform.position.z);
 		// Always look at the target
 		transform.LookAt(target);
 	}

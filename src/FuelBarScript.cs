@@ -96,9 +96,10 @@ public class FuelBarScript : MonoBehaviour {
 				if (counter == blinkSpeed) {
 					blink = true;
 					counter = 0;
-				} else
+				} else {
 					blink = false;
-				counter++;
+					counter++;
+				}
 			} else
 				blink = false;
 		}

@@ -7,6 +7,7 @@ public class GrenadeThrow : MonoBehaviour {
 	float xPos;
 	float yPos;
 	int countThrow;
+	int bombFinger = -1;
 	public void Awake () {
 		bombButton = GameObject.Find ("BombButton").guiTexture;
 	}
@@ -24,6 +25,7 @@ public class GrenadeThrow : MonoBehaviour {
 					// null.
 					Object bombButtonClick = Resources.Load ("ReverseClick");
 					bombButton.guiTexture.texture = (Texture)bombButtonClick;
+					bombFinger = touchBomb.fingerId;
 					// Avoid frequent execution. Instead of Instantiating bomb in Shooting over time like machinegun
 					// We set the limit for countThrow
 					if (countThrow == 0) {
@@ -36,8 +38,8 @@ public class GrenadeThrow : MonoBehaviour {
 			} 
 			// When we release the touch on the element. 
 			else {
-				// Any ending touch resets the button, even one off the button.
-				if (touchBomb.phase == TouchPhase.Ended && bombButton != null) {
+				// The touch that held the button resets it when it ends, on the button or off it.
+				if (touchBomb.phase == TouchPhase.Ended && bombButton != null && touchBomb.fingerId == bombFinger) {
 					Object load = Resources.Load ("Reverse");
 					bombButton.guiTexture.texture = (Texture)load;
 					countThrow = 0;

@@ -35,7 +35,8 @@ public class HelpScript : MonoBehaviour {
 			else if (touch.phase == TouchPhase.Ended && helpButton != null) {
 				helpButton.enabled = true;
 				helpClickButton.enabled = false;
-				Application.LoadLevel ("Help");
+				if (helpButton.HitTest (touch.position))
+					Application.LoadLevel ("Help");
 			}
 		}
 	}

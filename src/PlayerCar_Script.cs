@@ -16,6 +16,8 @@ public GUITexture gasButtonClick;
 public GUITexture brakeButtonClick;
 public GUITexture jumpButtonClick;
 private int motorInputTouch;
+private int gasFinger=-1;
+private int brakeFinger=-1;
 public float brakePower=0f;
 
 private Rigidbody carRigidbody;
@@ -237,6 +239,7 @@ public void Update ()
 		if(t.phase == TouchPhase.Moved && gasButton.HitTest(t.position) && controlMenu.activeSelf == true)
 		{
 			gasButton.enabled = false;
+			gasFinger = t.fingerId;
 			
 			// A zero LastPOS.x is taken as unset and seeded from the current position, so the
 			// first sample shows no direction.
@@ -290,8 +293,9 @@ public void Update ()
 			LastPOS.x = NextPOS.x;
 			
 		}
-		else if(t.phase == TouchPhase.Ended && gasButton != null && controlMenu.activeSelf == true)
+		else if(t.phase == TouchPhase.Ended && gasButton != null && t.fingerId == gasFinger && controlMenu.activeSelf == true)
 		{
+			gasFinger = -1;
 			motorInputTouch=0;
 			FrontLeftWheel.motorTorque = 0;
 			FrontRightWheel.motorTorque = 0;
@@ -306,6 +310,7 @@ public void Update ()
 		if(t.phase == TouchPhase.Moved && brakeButton.HitTest(t.position) && controlMenu.activeSelf == true)
 		{
 			brakeButton.enabled = false;
+			brakeFinger = t.fingerId;
 			
 			if(LastPOS.x == 0)
 				LastPOS.x = NextPOS.x;
@@ -359,8 +364,9 @@ public void Update ()
 			LastPOS.x = NextPOS.x;
 			
 		}
-		else if(t.phase == TouchPhase.Ended && brakeButton != null && controlMenu.activeSelf == true)
+		else if(t.phase == TouchPhase.Ended && brakeButton != null && t.fingerId == brakeFinger && controlMenu.activeSelf == true)
 		{
+			brakeFinger = -1;
 			smokeL.particleEmitter.emit = false;
 			smokeR.particleEmitter.emit = false;
 			FrontLeftWheel.motorTorque = 0;

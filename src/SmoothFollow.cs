@@ -57,11 +57,11 @@ public class SmoothFollow : MonoBehaviour
 		// zone.
 		if (this.cameraFollowX && !(Mathf.Abs(((Component)this.target).transform.position.x - this.thisTransform.position.x) <= this.threshold))
 		{
-			((Component)this).transform.position = new Vector3(((Component)this.target).transform.position.x - (((Component)this).transform.position.x * this.fraction), ((Component)this).transform.position.y);
+			((Component)this).transform.position = new Vector3(((Component)this.target).transform.position.x - ((((Component)this.target).transform.position.x - ((Component)this).transform.position.x) * this.fraction), ((Component)this).transform.position.y, ((Component)this).transform.position.z);
 		}
 		if (this.cameraFollowY && !(Mathf.Abs(((Component)this.target).transform.position.y - this.thisTransform.position.y) <= this.threshold))
 		{
-			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this.target).transform.position.y - (((Component)this).transform.position.y * this.fraction));
+			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this.target).transform.position.y - ((((Component)this.target).transform.position.y - ((Component)this).transform.position.y) * this.fraction), ((Component)this).transform.position.z);
 		}
 	}
 

@@ -59,10 +59,15 @@ public class LevelTests : Stage
 		Assert.Equal(100, car.BackLeftWheel.motorTorque);
 		Assert.True(car.smokeL.particleEmitter.emit);
 		Assert.True(car.audio.pitch > 2);
+		Frame(TouchPhase.Ended, 600, 300, 1);
+		Assert.Equal(100, car.BackLeftWheel.motorTorque);
+		Assert.True(car.smokeL.particleEmitter.emit);
 		Touch("Accelator", TouchPhase.Ended);
 		Assert.Equal(0, car.BackLeftWheel.motorTorque);
 		Assert.False(car.smokeL.particleEmitter.emit);
 		Touch("Brake", TouchPhase.Moved);
+		Assert.Equal(-100, car.FrontLeftWheel.motorTorque);
+		Frame(TouchPhase.Ended, 600, 300, 1);
 		Assert.Equal(-100, car.FrontLeftWheel.motorTorque);
 		Touch("Brake", TouchPhase.Ended);
 		Touch("Jump", TouchPhase.Began);
@@ -250,6 +255,8 @@ public class LevelTests : Stage
 		Touch("BombButton", TouchPhase.Stationary);
 		Touch("BombButton", TouchPhase.Stationary);
 		Assert.Equal("ReverseClick", Find("BombButton").guiTexture.texture.name);
+		Frame(TouchPhase.Ended, 600, 300, 1);
+		Touch("BombButton", TouchPhase.Stationary);
 		Assert.Single(Engine.Objects, o => o.name == "Grenade(Clone)");
 		Assert.Equal(new Vector3(0, 0, 10), Find("Grenade(Clone)").GetComponent<Rigidbody>().velocity);
 		Touch("BombButton", TouchPhase.Ended);

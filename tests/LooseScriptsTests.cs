@@ -15,6 +15,10 @@ public class LooseScriptsTests : Stage
 			help.impact = Scenes.Clip("Click");
 		}, "Help");
 		Frame(TouchPhase.Ended, 100, 100);
+		Assert.Equal("Test", Engine.Scene);
+		Frame(TouchPhase.Began, 600, 350);
+		Assert.True(GameObject.Find("helpClick").guiTexture.enabled);
+		Frame(TouchPhase.Ended, 600, 350);
 		Assert.Equal("Help", Engine.Scene);
 
 		Play(() =>
@@ -52,6 +56,7 @@ public class LooseScriptsTests : Stage
 		GUITexture close = GameObject.Find("Close").guiTexture;
 		Frame(TouchPhase.Stationary, 600, 350);
 		Assert.Equal("CloseClick", close.texture.name);
+		Frame(TouchPhase.Ended, 100, 100);
 		Assert.False(Engine.Quit);
 		Frame(TouchPhase.Ended, 600, 350);
 		Assert.Equal("Close", close.texture.name);
@@ -68,8 +73,9 @@ public class LooseScriptsTests : Stage
 		Play(() =>
 		{
 			target = new GameObject("Car");
-			target.transform.position = new Vector3(0.3f, 0, 0);
+			target.transform.position = new Vector3(1.3f, 0, 0);
 			dead = Scenes.Add<SmoothFollow>(new GameObject("DeadZone"));
+			dead.transform.position = new Vector3(1, 0, -10);
 			dead.target = target.transform;
 			behind = Scenes.Add<FollowCamera>(new GameObject("Behind"));
 			behind.target = target.transform;
@@ -81,13 +87,19 @@ public class LooseScriptsTests : Stage
 			view.GetComponent<CameraSmoothFollow>().yOffset = 0.75f;
 		});
 		Wait(0.1f);
-		Assert.Equal(0, dead.transform.position.x);
+		Assert.Equal(1, dead.transform.position.x);
+		Assert.True(view.WorldToViewportPoint(target.transform.position).x > 0.45f);
 
 		target.transform.position = new Vector3(5, 3, 4);
-		Wait(1);
-		Assert.Equal(5, dead.transform.position.x);
+		target.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Wait(4);
+		Assert.InRange(dead.transform.position.x, 4.5f, 5);
+		Assert.InRange(dead.transform.position.y, 2.5f, 3);
+		Assert.Equal(-10, dead.transform.position.z);
+		Assert.Equal(-5, behind.transform.position.x, 2);
+		Assert.Equal(4, behind.transform.position.y, 2);
+		Assert.Equal(4, behind.transform.position.z, 2);
 		Vector3 back = target.transform.position - behind.transform.position;
-		Assert.Equal(10, back.magnitude, 3);
 		Vector3 looking = behind.transform.rotation * Vector3.forward - back.normalized;
 		Assert.Equal(0, looking.magnitude, 3);
 		Vector3 seen = view.WorldToViewportPoint(target.transform.position);
