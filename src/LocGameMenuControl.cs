@@ -90,8 +90,4 @@ public class LocGameMenuControl : MonoBehaviour
 			base.transform.position = new Vector3(PlayerPrefs.GetFloat("x"), PlayerPrefs.GetFloat("y"), PlayerPrefs.GetFloat("z"));
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -164,8 +164,4 @@ public class OptionsMenu : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

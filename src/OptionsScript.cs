@@ -49,8 +49,4 @@ public class OptionsScript : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -165,8 +165,4 @@ public class PauseMenu : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

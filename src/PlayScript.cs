@@ -96,8 +96,4 @@ public class PlayScript : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

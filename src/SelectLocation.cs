@@ -488,8 +488,4 @@ public class SelectLocation : MonoBehaviour
 			}
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -12,8 +12,4 @@ public class SelectedCarHighlight : MonoBehaviour
 	{
 		((Component)this).gameObject.SetActive(false);
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -46,8 +46,4 @@ public class SettingsMenu : MonoBehaviour
             }
         }
     }
-
-	public virtual void Main()
-	{
-	}
 }

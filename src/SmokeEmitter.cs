@@ -12,8 +12,4 @@ public class SmokeEmitter : MonoBehaviour
 	{
 		((Component)this).particleEmitter.emit = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

@@ -62,8 +62,4 @@ public class SmoothFollow : MonoBehaviour
 			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this.target).transform.position.y - ((((Component)this.target).transform.position.y - ((Component)this).transform.position.y) * this.fraction), ((Component)this).transform.position.z);
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }

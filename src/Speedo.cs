@@ -47,8 +47,4 @@ public class Speedo : MonoBehaviour
 		// Restores the matrix saved before the rotation, so other GUI drawing is not rotated.
 		GUI.matrix = matrix;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

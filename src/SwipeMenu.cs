@@ -95,8 +95,4 @@ public class SwipeMenu : MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		this.swiping = false;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

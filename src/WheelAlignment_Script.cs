@@ -31,8 +31,4 @@ public class WheelAlignment_Script : MonoBehaviour
 		// turns the mesh 600 degrees a second. RotationValue grows without bound.
 		this.RotationValue += this.CorrespondingCollider.rpm * 6 * Time.deltaTime;
 	}
-
-	public virtual void Main()
-	{
-	}
 }

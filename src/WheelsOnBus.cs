@@ -24,8 +24,4 @@ public class WheelsOnBus : MonoBehaviour
 			this.CurrentwheelMesh.position = ((Component)this.CurrentwheelCollider).transform.position - ((Component)this.CurrentwheelCollider).transform.up * this.CurrentwheelCollider.suspensionDistance;
 		}
 	}
-
-	public virtual void Main()
-	{
-	}
 }
