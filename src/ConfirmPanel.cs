@@ -73,7 +73,6 @@ public class ConfirmPanel : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		Touch touch;
 		foreach (Touch __item in Input.touches)
 		{
@@ -89,7 +88,7 @@ public class ConfirmPanel : MonoBehaviour
 					audio.PlayOneShot(impact);
 				}
 			}
-			else if (touch.phase == TouchPhase.Ended && yesUnClick.HitTest(touch.position) && YesClicked == flag)
+			else if (touch.phase == TouchPhase.Ended && yesUnClick.HitTest(touch.position) && YesClicked)
 			{
 				// Release on Yes: restore the button art, then try to buy the car whose id is
 				// stored under "Car".
@@ -461,7 +460,7 @@ public class ConfirmPanel : MonoBehaviour
 					audio.PlayOneShot(impact);
 				}
 			}
-			else if (touch.phase == TouchPhase.Ended && noUnClick.HitTest(touch.position) && NoClicked == flag)
+			else if (touch.phase == TouchPhase.Ended && noUnClick.HitTest(touch.position) && NoClicked)
 			{
 				// Release on No closes the panel after a short delay.
 				noUnClick.enabled = true;

@@ -28,7 +28,6 @@ public class ExitScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		Touch touch;
 		foreach (Touch __item in Input.touches)
 		{
@@ -40,7 +39,7 @@ public class ExitScript : MonoBehaviour
 				exitClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touch.phase == TouchPhase.Ended && (((object)exitButton) != null) && clicked == flag)
+			else if (touch.phase == TouchPhase.Ended && (((object)exitButton) != null) && clicked)
 			{
 				exitButton.enabled = true;
 				exitClickButton.enabled = false;

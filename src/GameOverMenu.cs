@@ -92,7 +92,6 @@ public class GameOverMenu : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Touch every frames by the fingers in mobile phones
-		bool flag = true;
 		// A press only swaps in the pressed texture; the action fires when a touch ends while the
 		// clicked flag is set, and input is ignored while the menu is hidden.
 		foreach (Touch touch in Input.touches) {
@@ -105,7 +104,7 @@ public class GameOverMenu : MonoBehaviour {
 				audio.PlayOneShot (impact);
 			} 
 			// When we release the touch on the element. 
-			else if (touch.phase == TouchPhase.Ended && MainButton != null && Mainclicked == flag && gameOverMenu.activeSelf) {
+			else if (touch.phase == TouchPhase.Ended && MainButton != null && Mainclicked && gameOverMenu.activeSelf) {
 				MainButton.enabled = true;
 				MainClickButton.enabled = false;
 				Application.LoadLevel ("SelectLocationMenu");
@@ -125,7 +124,7 @@ public class GameOverMenu : MonoBehaviour {
 				audio.PlayOneShot (impact);
 			} 
 			// When we release the touch on the element. 
-			else if (touch.phase == TouchPhase.Ended && RetryButton != null && Retryclicked == flag && gameOverMenu.activeSelf) {
+			else if (touch.phase == TouchPhase.Ended && RetryButton != null && Retryclicked && gameOverMenu.activeSelf) {
 				RetryButton.enabled = true;
 				RetryClickButton.enabled = false;
 				// Reloads the scene whose index is stored under "Location".

@@ -95,7 +95,6 @@ public class OptionsMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int num = 0;
 		Touch[] touches = Input.touches;
 		for (int length = touches.Length; num < length; num++)
@@ -107,7 +106,7 @@ public class OptionsMenu : MonoBehaviour
 				backClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && backButton != null && clicked == flag)
+			else if (touches[num].phase == TouchPhase.Ended && backButton != null && clicked)
 			{
 				backButton.enabled = true;
 				backClickButton.enabled = false;
@@ -119,7 +118,7 @@ public class OptionsMenu : MonoBehaviour
 			{
 				clicked1 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && OffMapButton != null && clicked1 == flag)
+			else if (touches[num].phase == TouchPhase.Ended && OffMapButton != null && clicked1)
 			{
 				audio.PlayOneShot(impact);
 				if (PlayerPrefs.GetString("MMStatus") == "OFF")
@@ -142,7 +141,7 @@ public class OptionsMenu : MonoBehaviour
 			{
 				clicked2 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && OffSoundButton != null && clicked2 == flag)
+			else if (touches[num].phase == TouchPhase.Ended && OffSoundButton != null && clicked2)
 			{
 				audio.PlayOneShot(impact);
 				if (PlayerPrefs.GetString("SOUND") == "OFF")

@@ -29,7 +29,6 @@ public class OptionsScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int num = 0;
 		Touch[] touches = Input.touches;
 		for (int length = touches.Length; num < length; num++)
@@ -41,7 +40,7 @@ public class OptionsScript : MonoBehaviour
 				optionsClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && optionsButton != null && clicked == flag)
+			else if (touches[num].phase == TouchPhase.Ended && optionsButton != null && clicked)
 			{
 				optionsButton.enabled = true;
 				optionsClickButton.enabled = false;

@@ -71,7 +71,6 @@ public class PauseMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int num = 0;
 		Touch[] touches = Input.touches;
 		for (int length = touches.Length; num < length; num++)
@@ -85,7 +84,7 @@ public class PauseMenu : MonoBehaviour
 				MainClickButton.enabled = true;
 				Mainclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && MainButton != null && Mainclicked == flag && pauseMenu.activeSelf)
+			else if (touches[num].phase == TouchPhase.Ended && MainButton != null && Mainclicked && pauseMenu.activeSelf)
 			{
 				MainButton.enabled = true;
 				MainClickButton.enabled = false;
@@ -104,7 +103,7 @@ public class PauseMenu : MonoBehaviour
 				RetryClickButton.enabled = true;
 				Retryclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && RetryButton != null && Retryclicked == flag && pauseMenu.activeSelf)
+			else if (touches[num].phase == TouchPhase.Ended && RetryButton != null && Retryclicked && pauseMenu.activeSelf)
 			{
 				RetryButton.enabled = true;
 				RetryClickButton.enabled = false;
@@ -121,7 +120,7 @@ public class PauseMenu : MonoBehaviour
 				SettingsClickButton.enabled = true;
 				Settingsclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && SettingsButton != null && Settingsclicked == flag && pauseMenu.activeSelf)
+			else if (touches[num].phase == TouchPhase.Ended && SettingsButton != null && Settingsclicked && pauseMenu.activeSelf)
 			{
 				SettingsButton.enabled = true;
 				SettingsClickButton.enabled = false;
@@ -134,7 +133,7 @@ public class PauseMenu : MonoBehaviour
 				CloseClickButton.enabled = true;
 				Closeclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && CloseButton != null && Closeclicked == flag && pauseMenu.activeSelf)
+			else if (touches[num].phase == TouchPhase.Ended && CloseButton != null && Closeclicked && pauseMenu.activeSelf)
 			{
 				CloseButton.enabled = true;
 				CloseClickButton.enabled = false;
@@ -154,7 +153,7 @@ public class PauseMenu : MonoBehaviour
 				exitTouch = true;
 				audio.PlayOneShot(impact);
 			}
-			else if (touches[num].phase == TouchPhase.Ended && exitButton != null && exitTouch == flag && controlMenu.activeSelf)
+			else if (touches[num].phase == TouchPhase.Ended && exitButton != null && exitTouch && controlMenu.activeSelf)
 			{
 				exitButton.enabled = true;
 				exitButtonClick.enabled = false;

@@ -48,7 +48,6 @@ public class PlayScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		int num = 0;
 		Touch[] touches = Input.touches;
 		for (int length = touches.Length; num < length; num++)
@@ -60,7 +59,7 @@ public class PlayScript : MonoBehaviour
 				playClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && playButton != null && clicked == flag)
+			else if (touches[num].phase == TouchPhase.Ended && playButton != null && clicked)
 			{
 				playButton.enabled = true;
 				playClickButton.enabled = false;
@@ -73,7 +72,7 @@ public class PlayScript : MonoBehaviour
 				optionsClickButton.enabled = true;
 				clicked1 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && optionsButton != null && clicked1 == flag)
+			else if (touches[num].phase == TouchPhase.Ended && optionsButton != null && clicked1)
 			{
 				optionsButton.enabled = true;
 				optionsClickButton.enabled = false;
@@ -86,7 +85,7 @@ public class PlayScript : MonoBehaviour
 				exitClickButton.enabled = true;
 				clicked2 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && exitButton != null && clicked2 == flag)
+			else if (touches[num].phase == TouchPhase.Ended && exitButton != null && clicked2)
 			{
 				exitButton.enabled = true;
 				exitClickButton.enabled = false;

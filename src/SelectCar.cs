@@ -61,8 +61,6 @@ public bool clicked36;
 	/// begin on cars, the later touch in Input.touches decides the stored "Vechicle".
 	/// </summary>
 	public void Update () {
-		// finger is always true, so each "clickedN == finger" test is just "clickedN is set".
-		bool finger = true;
                 RaycastHit hit;
 				Ray ray;
                // ScreenPointToRay uses only the x and y of the point, so the -1 depth does not
@@ -96,7 +94,7 @@ public bool clicked36;
                        // a later release over the same car acts even if that touch began
                        // elsewhere. A release that lands off the car, or on a different car, does
                        // nothing for the car where the touch began.
-                       if(clicked1 == finger){
+                       if(clicked1){
 	        // G1V1 has no ownership check, so releasing on it always opens location selection.
 	        loadingScreen.enabled = true;
             // The overlay is enabled just before the synchronous scene load, so it stays visible
@@ -116,7 +114,7 @@ public bool clicked36;
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G1V2"){
                        
-                       if(clicked2 == finger){
+                       if(clicked2){
                        	  // Ownership rule: car N counts as owned only when "BuyCarN" holds
                        	  // exactly N. An unset key reads as 0, so every car from 2 to 24 starts
                        	  // out unowned. Any other stored value also counts as unowned.
@@ -144,7 +142,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G1V3"){
                        
-                       if(clicked3 == finger){
+                       if(clicked3){
                           if(PlayerPrefs.GetInt("BuyCar3")==3){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -168,7 +166,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G1V4"){
                        
-                       if(clicked4 == finger){
+                       if(clicked4){
                           if(PlayerPrefs.GetInt("BuyCar4")==4){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -192,7 +190,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G1V5"){
                        
-                       if(clicked5 == finger){
+                       if(clicked5){
                           if(PlayerPrefs.GetInt("BuyCar5")==5){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -212,7 +210,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G1V6"){
                        
-                       if(clicked6 == finger){
+                       if(clicked6){
                           if(PlayerPrefs.GetInt("BuyCar6")==6){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -236,7 +234,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G2V1"){
                        
-                       if(clicked11 == finger){
+                       if(clicked11){
                           // G2V1 is car 7 but uses clicked11. Example: (2 - 1) * 6 + 1 = 7 for the
                           // car, and (2 - 1) * 10 + 1 = 11 for the flag.
                           if(PlayerPrefs.GetInt("BuyCar7")==7){
@@ -262,7 +260,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G2V2"){
                        
-                       if(clicked12 == finger){
+                       if(clicked12){
                           if(PlayerPrefs.GetInt("BuyCar8")==8){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -286,7 +284,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G2V3"){
                        
-                       if(clicked13 == finger){
+                       if(clicked13){
                           if(PlayerPrefs.GetInt("BuyCar9")==9){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -306,7 +304,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G2V4"){
                        
-                       if(clicked14 == finger){
+                       if(clicked14){
                           if(PlayerPrefs.GetInt("BuyCar10")==10){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -326,7 +324,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G2V5"){
                        
-                       if(clicked15 == finger){
+                       if(clicked15){
                           if(PlayerPrefs.GetInt("BuyCar11")==11){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -345,7 +343,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G2V6"){
                        
-                       if(clicked16 == finger){
+                       if(clicked16){
                           if(PlayerPrefs.GetInt("BuyCar12")==12){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -369,7 +367,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G3V1"){
                        
-                       if(clicked21 == finger){
+                       if(clicked21){
                           if(PlayerPrefs.GetInt("BuyCar13")==13){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -393,7 +391,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G3V2"){
                        
-                       if(clicked22 == finger){
+                       if(clicked22){
                           if(PlayerPrefs.GetInt("BuyCar14")==14){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -417,7 +415,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G3V3"){
                        
-                       if(clicked23 == finger){
+                       if(clicked23){
                           if(PlayerPrefs.GetInt("BuyCar15")==15){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -437,7 +435,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G3V4"){
                        
-                       if(clicked24 == finger){
+                       if(clicked24){
                           if(PlayerPrefs.GetInt("BuyCar16")==16){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -457,7 +455,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G3V5"){
                        
-                       if(clicked25 == finger){
+                       if(clicked25){
                           if(PlayerPrefs.GetInt("BuyCar17")==17){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -476,7 +474,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G3V6"){
                        
-                       if(clicked26 == finger){
+                       if(clicked26){
                           if(PlayerPrefs.GetInt("BuyCar18")==18){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -500,7 +498,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G4V1"){
                        
-                       if(clicked31 == finger){
+                       if(clicked31){
                           if(PlayerPrefs.GetInt("BuyCar19")==19){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -524,7 +522,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G4V2"){
                        
-                       if(clicked32 == finger){
+                       if(clicked32){
                           if(PlayerPrefs.GetInt("BuyCar20")==20){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -548,7 +546,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G4V3"){
                        
-                       if(clicked33 == finger){
+                       if(clicked33){
                           if(PlayerPrefs.GetInt("BuyCar21")==21){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -568,7 +566,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G4V4"){
                        
-                       if(clicked34 == finger){
+                       if(clicked34){
                           if(PlayerPrefs.GetInt("BuyCar22")==22){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -588,7 +586,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G4V5"){
                        
-                       if(clicked35 == finger){
+                       if(clicked35){
                           if(PlayerPrefs.GetInt("BuyCar23")==23){
                        	  	 loadingScreen.enabled = true;
             Application.LoadLevel("SelectLocationMenu");
@@ -607,7 +605,7 @@ if(hit.collider.name=="G1V3" && touch.phase == TouchPhase.Began){
                         }
                        else if(touch.phase == TouchPhase.Ended && hit.collider.name == "G4V6"){
                        
-                       if(clicked36 == finger){
+                       if(clicked36){
                           // Car 24 is the highest car number. A new car needs a matching collider
                           // name, flag, "BuyCar" key and "Car" value, following the numbering
                           // above.

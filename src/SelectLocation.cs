@@ -97,8 +97,6 @@ public class SelectLocation : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Constant true; the "clickedN == flag" tests below are plain checks that clickedN is set.
-		bool flag = true;
 		RaycastHit raycastHit = default(RaycastHit);
 		Touch[] touches = Input.touches;
 		foreach (Touch x in touches)
@@ -123,7 +121,7 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L1" && this.clicked1 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L1" && this.clicked1)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						// The saved value is always the tile number plus 2 (G1L1 -> 3, G4L6 ->
@@ -141,7 +139,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked2 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L2" && this.clicked2 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L2" && this.clicked2)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 4);
@@ -158,7 +156,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked3 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L3" && this.clicked3 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L3" && this.clicked3)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 5);
@@ -173,7 +171,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked4 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L4" && this.clicked4 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L4" && this.clicked4)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 6);
@@ -188,7 +186,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked5 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L5" && this.clicked5 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L5" && this.clicked5)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 7);
@@ -203,7 +201,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked6 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L6" && this.clicked6 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L6" && this.clicked6)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 8);
@@ -218,7 +216,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked7 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L1" && this.clicked7 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L1" && this.clicked7)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 9);
@@ -233,7 +231,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked8 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L2" && this.clicked8 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L2" && this.clicked8)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 10);
@@ -248,7 +246,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked9 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L3" && this.clicked9 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L3" && this.clicked9)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 11);
@@ -263,7 +261,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked10 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L4" && this.clicked10 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L4" && this.clicked10)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 12);
@@ -278,7 +276,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked11 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L5" && this.clicked11 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L5" && this.clicked11)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 13);
@@ -293,7 +291,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked12 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L6" && this.clicked12 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L6" && this.clicked12)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 14);
@@ -308,7 +306,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked13 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L1" && this.clicked13 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L1" && this.clicked13)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 15);
@@ -323,7 +321,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked14 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L2" && this.clicked14 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L2" && this.clicked14)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 16);
@@ -338,7 +336,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked15 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L3" && this.clicked15 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L3" && this.clicked15)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 17);
@@ -353,7 +351,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked16 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L4" && this.clicked16 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L4" && this.clicked16)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 18);
@@ -368,7 +366,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked17 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L5" && this.clicked17 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L5" && this.clicked17)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 19);
@@ -383,7 +381,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked18 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L6" && this.clicked18 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L6" && this.clicked18)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 20);
@@ -398,7 +396,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked19 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L1" && this.clicked19 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L1" && this.clicked19)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 21);
@@ -413,7 +411,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked20 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L2" && this.clicked20 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L2" && this.clicked20)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 22);
@@ -428,7 +426,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked21 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L3" && this.clicked21 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L3" && this.clicked21)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 23);
@@ -443,7 +441,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked22 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L4" && this.clicked22 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L4" && this.clicked22)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 24);
@@ -458,7 +456,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked23 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L5" && this.clicked23 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L5" && this.clicked23)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 25);
@@ -473,7 +471,7 @@ public class SelectLocation : MonoBehaviour
 					{
 						this.clicked24 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L6" && this.clicked24 == flag)
+					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L6" && this.clicked24)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 26);
