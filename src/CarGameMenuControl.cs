@@ -42,8 +42,8 @@ public class CarGameMenuControl : MonoBehaviour {
 			position.x = xPos;
 			transform.position = position;
 			
-			foreach (Touch ua in Input.touches){
-				if(ua.phase == TouchPhase.Began && forwardButton.HitTest(ua.position)){
+			foreach (Touch touch in Input.touches){
+				if(touch.phase == TouchPhase.Began && forwardButton.HitTest(touch.position)){
 					audio.PlayOneShot (impact);
 					forwardButton.enabled = false;
 					forwardClickButton.enabled = true;
@@ -51,19 +51,19 @@ public class CarGameMenuControl : MonoBehaviour {
 					transform.localPosition = transform.localPosition + new Vector3(17f,0,0);
 					Save ();
 				}
-				else if(ua.phase == TouchPhase.Ended &&  forwardButton != null){
+				else if(touch.phase == TouchPhase.Ended &&  forwardButton != null){
 					forwardButton.enabled = true;
 					forwardClickButton.enabled = false;
 				}
 				
-				if(ua.phase == TouchPhase.Began && backwardButton.HitTest(ua.position)){
+				if(touch.phase == TouchPhase.Began && backwardButton.HitTest(touch.position)){
 					audio.PlayOneShot (impact);
 					backwardButton.enabled = false;
 					backwardClickButton.enabled = true;
 					transform.localPosition = transform.localPosition - new Vector3(17f,0,0);
 					Save ();
 				}
-				else if(ua.phase == TouchPhase.Ended && backwardButton != null){
+				else if(touch.phase == TouchPhase.Ended && backwardButton != null){
 					backwardButton.enabled = true;
 					backwardClickButton.enabled = false;
 				}

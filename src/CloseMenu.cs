@@ -19,21 +19,21 @@ public class CloseMenu : MonoBehaviour {
 	}
 	
 	void Update () {
-		foreach(Touch ua in Input.touches){
+		foreach(Touch touch in Input.touches){
 			// Holding still on the button shows the pressed texture. Both textures load by name
 			// from a Resources folder.
-			if(ua.phase == TouchPhase.Stationary && CloseButton.HitTest(ua.position)){
+			if(touch.phase == TouchPhase.Stationary && CloseButton.HitTest(touch.position)){
 				Object tempClose;
 
 				tempClose = Resources.Load ("CloseClick");
 				CloseButton.guiTexture.texture = tempClose as Texture;
 			}
-			else if (ua.phase == TouchPhase.Ended && CloseButton != null) {
+			else if (touch.phase == TouchPhase.Ended && CloseButton != null) {
 				Object tempClose;
 					
 				tempClose = Resources.Load ("Close");
 				CloseButton.guiTexture.texture = tempClose as Texture;
-				if (CloseButton.HitTest (ua.position))
+				if (CloseButton.HitTest (touch.position))
 					Application.Quit ();
 			}
 		}

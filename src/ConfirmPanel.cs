@@ -73,10 +73,8 @@ public class ConfirmPanel : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		Touch touch;
-		foreach (Touch __item in Input.touches)
+		foreach (Touch touch in Input.touches)
 		{
-			touch = __item;
 			if (touch.phase == TouchPhase.Began && yesUnClick.HitTest(touch.position))
 			{
 				yesUnClick.enabled = false;

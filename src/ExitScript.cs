@@ -28,10 +28,8 @@ public class ExitScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		Touch touch;
-		foreach (Touch __item in Input.touches)
+		foreach (Touch touch in Input.touches)
 		{
-			touch = __item;
 			if (touch.phase == TouchPhase.Began && exitButton.HitTest(touch.position))
 			{
 				audio.PlayOneShot(impact);

@@ -28,9 +28,8 @@ public class ExplosionScript : MonoBehaviour
 		yield return new WaitForSeconds(explosiveDelay);
 		Vector3 grenadeOrigin = transform.position;
 		Collider[] colliders = Physics.OverlapSphere(grenadeOrigin, radius);
-		foreach (Collider __item in colliders)
+		foreach (Collider hit in colliders)
 		{
-			Collider hit = __item;
 			// Only colliders with a rigidbody are pushed. The first one found also destroys this
 			// object.
 			if (hit.rigidbody)

@@ -95,18 +95,16 @@ public class OptionsMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
-		Touch[] touches = Input.touches;
-		for (int length = touches.Length; num < length; num++)
+		foreach (Touch touch in Input.touches)
 		{
-			if (touches[num].phase == TouchPhase.Began && backButton.HitTest(touches[num].position))
+			if (touch.phase == TouchPhase.Began && backButton.HitTest(touch.position))
 			{
 				audio.PlayOneShot(impact);
 				backButton.enabled = false;
 				backClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && backButton != null && clicked)
+			else if (touch.phase == TouchPhase.Ended && backButton != null && clicked)
 			{
 				backButton.enabled = true;
 				backClickButton.enabled = false;
@@ -114,11 +112,11 @@ public class OptionsMenu : MonoBehaviour
 			}
 			// Only OffMapButton is hit-tested, so both states share its rectangle; the On and Off
 			// images sit on the same inset.
-			if (touches[num].phase == TouchPhase.Began && OffMapButton.HitTest(touches[num].position))
+			if (touch.phase == TouchPhase.Began && OffMapButton.HitTest(touch.position))
 			{
 				clicked1 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && OffMapButton != null && clicked1)
+			else if (touch.phase == TouchPhase.Ended && OffMapButton != null && clicked1)
 			{
 				audio.PlayOneShot(impact);
 				if (PlayerPrefs.GetString("MMStatus") == "OFF")
@@ -137,11 +135,11 @@ public class OptionsMenu : MonoBehaviour
 			}
 			// As with the map toggle, only OffSoundButton's rectangle is tested for both sound
 			// states.
-			if (touches[num].phase == TouchPhase.Began && OffSoundButton.HitTest(touches[num].position))
+			if (touch.phase == TouchPhase.Began && OffSoundButton.HitTest(touch.position))
 			{
 				clicked2 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && OffSoundButton != null && clicked2)
+			else if (touch.phase == TouchPhase.Ended && OffSoundButton != null && clicked2)
 			{
 				audio.PlayOneShot(impact);
 				if (PlayerPrefs.GetString("SOUND") == "OFF")

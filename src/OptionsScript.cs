@@ -29,18 +29,16 @@ public class OptionsScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
-		Touch[] touches = Input.touches;
-		for (int length = touches.Length; num < length; num++)
+		foreach (Touch touch in Input.touches)
 		{
-			if (touches[num].phase == TouchPhase.Began && optionsButton.HitTest(touches[num].position))
+			if (touch.phase == TouchPhase.Began && optionsButton.HitTest(touch.position))
 			{
 				audio.PlayOneShot(impact);
 				optionsButton.enabled = false;
 				optionsClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && optionsButton != null && clicked)
+			else if (touch.phase == TouchPhase.Ended && optionsButton != null && clicked)
 			{
 				optionsButton.enabled = true;
 				optionsClickButton.enabled = false;

@@ -71,20 +71,18 @@ public class PauseMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
-		Touch[] touches = Input.touches;
-		for (int length = touches.Length; num < length; num++)
+		foreach (Touch touch in Input.touches)
 		{
 			// Pause-menu buttons respond only while the pause menu is active, so touches during
 			// play are ignored by them.
-			if (touches[num].phase == TouchPhase.Began && MainButton.HitTest(touches[num].position) && pauseMenu.activeSelf)
+			if (touch.phase == TouchPhase.Began && MainButton.HitTest(touch.position) && pauseMenu.activeSelf)
 			{
 				audio.PlayOneShot(impact);
 				MainButton.enabled = false;
 				MainClickButton.enabled = true;
 				Mainclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && MainButton != null && Mainclicked && pauseMenu.activeSelf)
+			else if (touch.phase == TouchPhase.Ended && MainButton != null && Mainclicked && pauseMenu.activeSelf)
 			{
 				MainButton.enabled = true;
 				MainClickButton.enabled = false;
@@ -96,14 +94,14 @@ public class PauseMenu : MonoBehaviour
 				Mainclicked = false;
 				Time.timeScale = 1f;
 			}
-			if (touches[num].phase == TouchPhase.Began && RetryButton.HitTest(touches[num].position) && pauseMenu.activeSelf)
+			if (touch.phase == TouchPhase.Began && RetryButton.HitTest(touch.position) && pauseMenu.activeSelf)
 			{
 				audio.PlayOneShot(impact);
 				RetryButton.enabled = false;
 				RetryClickButton.enabled = true;
 				Retryclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && RetryButton != null && Retryclicked && pauseMenu.activeSelf)
+			else if (touch.phase == TouchPhase.Ended && RetryButton != null && Retryclicked && pauseMenu.activeSelf)
 			{
 				RetryButton.enabled = true;
 				RetryClickButton.enabled = false;
@@ -113,27 +111,27 @@ public class PauseMenu : MonoBehaviour
 				Retryclicked = false;
 				Time.timeScale = 1f;
 			}
-			if (touches[num].phase == TouchPhase.Began && SettingsButton.HitTest(touches[num].position) && pauseMenu.activeSelf)
+			if (touch.phase == TouchPhase.Began && SettingsButton.HitTest(touch.position) && pauseMenu.activeSelf)
 			{
 				audio.PlayOneShot(impact);
 				SettingsButton.enabled = false;
 				SettingsClickButton.enabled = true;
 				Settingsclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && SettingsButton != null && Settingsclicked && pauseMenu.activeSelf)
+			else if (touch.phase == TouchPhase.Ended && SettingsButton != null && Settingsclicked && pauseMenu.activeSelf)
 			{
 				SettingsButton.enabled = true;
 				SettingsClickButton.enabled = false;
 				Settingsclicked = false;
 			}
-			if (touches[num].phase == TouchPhase.Began && CloseButton.HitTest(touches[num].position) && pauseMenu.activeSelf)
+			if (touch.phase == TouchPhase.Began && CloseButton.HitTest(touch.position) && pauseMenu.activeSelf)
 			{
 				audio.PlayOneShot(impact);
 				CloseButton.enabled = false;
 				CloseClickButton.enabled = true;
 				Closeclicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && CloseButton != null && Closeclicked && pauseMenu.activeSelf)
+			else if (touch.phase == TouchPhase.Ended && CloseButton != null && Closeclicked && pauseMenu.activeSelf)
 			{
 				CloseButton.enabled = true;
 				CloseClickButton.enabled = false;
@@ -146,14 +144,14 @@ public class PauseMenu : MonoBehaviour
 			}
 			// The exit button works only while the driving controls are showing; it opens the
 			// pause menu and freezes time by setting the scale to 0.
-			if (touches[num].phase == TouchPhase.Began && exitButton.HitTest(touches[num].position) && controlMenu.activeSelf)
+			if (touch.phase == TouchPhase.Began && exitButton.HitTest(touch.position) && controlMenu.activeSelf)
 			{
 				exitButton.enabled = false;
 				exitButtonClick.enabled = true;
 				exitTouch = true;
 				audio.PlayOneShot(impact);
 			}
-			else if (touches[num].phase == TouchPhase.Ended && exitButton != null && exitTouch && controlMenu.activeSelf)
+			else if (touch.phase == TouchPhase.Ended && exitButton != null && exitTouch && controlMenu.activeSelf)
 			{
 				exitButton.enabled = true;
 				exitButtonClick.enabled = false;

@@ -48,44 +48,42 @@ public class PlayScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		int num = 0;
-		Touch[] touches = Input.touches;
-		for (int length = touches.Length; num < length; num++)
+		foreach (Touch touch in Input.touches)
 		{
-			if (touches[num].phase == TouchPhase.Began && playButton.HitTest(touches[num].position))
+			if (touch.phase == TouchPhase.Began && playButton.HitTest(touch.position))
 			{
 				audio.PlayOneShot(impact);
 				playButton.enabled = false;
 				playClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && playButton != null && clicked)
+			else if (touch.phase == TouchPhase.Ended && playButton != null && clicked)
 			{
 				playButton.enabled = true;
 				playClickButton.enabled = false;
 				Application.LoadLevel("SelectCarMenu");
 			}
-			if (touches[num].phase == TouchPhase.Began && optionsButton.HitTest(touches[num].position))
+			if (touch.phase == TouchPhase.Began && optionsButton.HitTest(touch.position))
 			{
 				audio.PlayOneShot(impact);
 				optionsButton.enabled = false;
 				optionsClickButton.enabled = true;
 				clicked1 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && optionsButton != null && clicked1)
+			else if (touch.phase == TouchPhase.Ended && optionsButton != null && clicked1)
 			{
 				optionsButton.enabled = true;
 				optionsClickButton.enabled = false;
 				Application.LoadLevel("Options");
 			}
-			if (touches[num].phase == TouchPhase.Began && exitButton.HitTest(touches[num].position))
+			if (touch.phase == TouchPhase.Began && exitButton.HitTest(touch.position))
 			{
 				audio.PlayOneShot(impact);
 				exitButton.enabled = false;
 				exitClickButton.enabled = true;
 				clicked2 = true;
 			}
-			else if (touches[num].phase == TouchPhase.Ended && exitButton != null && clicked2)
+			else if (touch.phase == TouchPhase.Ended && exitButton != null && clicked2)
 			{
 				exitButton.enabled = true;
 				exitClickButton.enabled = false;

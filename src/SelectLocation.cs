@@ -98,22 +98,21 @@ public class SelectLocation : MonoBehaviour
 	public virtual void Update()
 	{
 		RaycastHit raycastHit = default(RaycastHit);
-		Touch[] touches = Input.touches;
-		foreach (Touch x in touches)
+		foreach (Touch touch in Input.touches)
 		{
 			// Checked per touch, so if one touch triggers a load in this frame, the remaining
 			// touches are skipped.
 			if (!SelectLocation.levelLoaded)
 			{
 				// ScreenPointToRay ignores z; only the touch's x and y decide the ray.
-				Ray ray = Camera.main.ScreenPointToRay(new Vector3(x.position.x, x.position.y, -1f));
+				Ray ray = Camera.main.ScreenPointToRay(new Vector3(touch.position.x, touch.position.y, -1f));
 				// Touches that hit no collider fall through with no effect.
 				if (Physics.Raycast(ray, out raycastHit, float.PositiveInfinity))
 				{
 					// Began only arms the tile; the load happens on Ended. The clickedN flags are
 					// never reset, so after one touch begins on a tile, any later touch ending on
 					// it loads the level.
-					if (raycastHit.collider.name == "G1L1" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G1L1" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked1 = true;
 						if (!base.audio.isPlaying)
@@ -121,7 +120,7 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L1" && this.clicked1)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L1" && this.clicked1)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						// The saved value is always the tile number plus 2 (G1L1 -> 3, G4L6 ->
@@ -135,11 +134,11 @@ public class SelectLocation : MonoBehaviour
 					}
 					// These blocks are separate ifs, not else-ifs, so each tile is checked on
 					// every hit; the collider name matches at most one of them.
-					if (raycastHit.collider.name == "G1L2" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G1L2" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked2 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L2" && this.clicked2)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L2" && this.clicked2)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 4);
@@ -152,11 +151,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G1L3" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G1L3" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked3 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L3" && this.clicked3)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L3" && this.clicked3)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 5);
@@ -167,11 +166,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G1L4" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G1L4" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked4 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L4" && this.clicked4)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L4" && this.clicked4)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 6);
@@ -182,11 +181,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G1L5" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G1L5" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked5 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L5" && this.clicked5)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L5" && this.clicked5)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 7);
@@ -197,11 +196,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G1L6" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G1L6" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked6 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L6" && this.clicked6)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L6" && this.clicked6)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 8);
@@ -212,11 +211,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G2L1" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G2L1" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked7 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L1" && this.clicked7)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L1" && this.clicked7)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 9);
@@ -227,11 +226,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G2L2" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G2L2" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked8 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L2" && this.clicked8)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L2" && this.clicked8)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 10);
@@ -242,11 +241,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G2L3" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G2L3" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked9 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L3" && this.clicked9)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L3" && this.clicked9)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 11);
@@ -257,11 +256,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G2L4" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G2L4" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked10 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L4" && this.clicked10)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L4" && this.clicked10)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 12);
@@ -272,11 +271,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G2L5" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G2L5" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked11 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L5" && this.clicked11)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L5" && this.clicked11)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 13);
@@ -287,11 +286,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G2L6" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G2L6" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked12 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L6" && this.clicked12)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L6" && this.clicked12)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 14);
@@ -302,11 +301,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G3L1" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G3L1" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked13 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L1" && this.clicked13)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L1" && this.clicked13)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 15);
@@ -317,11 +316,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G3L2" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G3L2" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked14 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L2" && this.clicked14)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L2" && this.clicked14)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 16);
@@ -332,11 +331,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G3L3" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G3L3" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked15 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L3" && this.clicked15)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L3" && this.clicked15)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 17);
@@ -347,11 +346,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G3L4" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G3L4" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked16 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L4" && this.clicked16)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L4" && this.clicked16)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 18);
@@ -362,11 +361,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G3L5" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G3L5" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked17 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L5" && this.clicked17)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L5" && this.clicked17)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 19);
@@ -377,11 +376,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G3L6" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G3L6" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked18 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L6" && this.clicked18)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L6" && this.clicked18)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 20);
@@ -392,11 +391,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G4L1" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G4L1" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked19 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L1" && this.clicked19)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L1" && this.clicked19)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 21);
@@ -407,11 +406,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G4L2" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G4L2" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked20 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L2" && this.clicked20)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L2" && this.clicked20)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 22);
@@ -422,11 +421,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G4L3" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G4L3" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked21 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L3" && this.clicked21)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L3" && this.clicked21)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 23);
@@ -437,11 +436,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G4L4" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G4L4" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked22 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L4" && this.clicked22)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L4" && this.clicked22)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 24);
@@ -452,11 +451,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G4L5" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G4L5" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked23 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L5" && this.clicked23)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L5" && this.clicked23)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 25);
@@ -467,11 +466,11 @@ public class SelectLocation : MonoBehaviour
 							base.audio.PlayOneShot(this.impact);
 						}
 					}
-					if (raycastHit.collider.name == "G4L6" && x.phase == TouchPhase.Began)
+					if (raycastHit.collider.name == "G4L6" && touch.phase == TouchPhase.Began)
 					{
 						this.clicked24 = true;
 					}
-					else if (x.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L6" && this.clicked24)
+					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L6" && this.clicked24)
 					{
 						((Behaviour)this.loadingScreen).enabled = true;
 						PlayerPrefs.SetInt("Location", 26);

@@ -28,18 +28,18 @@ public class SettingsMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-        foreach (Touch ua in Input.touches)
+        foreach (Touch touch in Input.touches)
         {
             // Only Stationary shows the pressed look; a finger that is moving over the button is
             // treated as neither pressed nor released.
-            if (ua.phase == TouchPhase.Stationary && ((GUIElement)this.SettingsButton).HitTest(ua.position))
+            if (touch.phase == TouchPhase.Stationary && ((GUIElement)this.SettingsButton).HitTest(touch.position))
             {
                 // Textures are loaded from Resources on every matching frame, not cached.
                 UnityEngine.Object menuClickTexture = Resources.Load("MenuClick");
                 ((Component)this.SettingsButton).guiTexture.texture = ((Texture)menuClickTexture);
                 Debug.Log("Settings Menu");
             }
-            else if (ua.phase == TouchPhase.Ended && this.SettingsButton != null)
+            else if (touch.phase == TouchPhase.Ended && this.SettingsButton != null)
             {
                 UnityEngine.Object menuTexture = Resources.Load("Menu");
                 ((Component)this.SettingsButton).guiTexture.texture = ((Texture)menuTexture);

@@ -34,18 +34,18 @@ public class SwipeMenu : MonoBehaviour
 		Vector3 position = ((Component)this).transform.position;
 		position.x = clampedX;
 		((Component)this).transform.position = position;
-        foreach (Touch ua in Input.touches)
+        foreach (Touch touch in Input.touches)
         {
-            Vector2 touchPosition = ua.position;
-            if (ua.phase == TouchPhase.Began && this.SwipeID == -1)
+            Vector2 touchPosition = touch.position;
+            if (touch.phase == TouchPhase.Began && this.SwipeID == -1)
             {
-                this.SwipeID = ua.fingerId;
+                this.SwipeID = touch.fingerId;
                 this.StartPos = touchPosition;
             }
-            else if (ua.fingerId == this.SwipeID)
+            else if (touch.fingerId == this.SwipeID)
             {
                 Vector2 delta = touchPosition - this.StartPos;
-                if (ua.phase == TouchPhase.Moved && !(delta.magnitude <= this.minMovement))
+                if (touch.phase == TouchPhase.Moved && !(delta.magnitude <= this.minMovement))
                 {
                     // Clears the tracked finger so one drag gives at most one swipe; the same
                     // finger must lift and touch again to swipe again.
@@ -79,7 +79,7 @@ public class SwipeMenu : MonoBehaviour
                         Debug.Log("Swipe Up Found");
                     }
                 }
-                else if (ua.phase == TouchPhase.Canceled || ua.phase == TouchPhase.Ended)
+                else if (touch.phase == TouchPhase.Canceled || touch.phase == TouchPhase.Ended)
                 {
                     this.SwipeID = -1;
                 }
