@@ -26,13 +26,13 @@ public class CloseMenu : MonoBehaviour {
 				Object tempClose;
 
 				tempClose = Resources.Load ("CloseClick");
-				CloseButton.guiTexture.texture = tempClose as Texture;
+				CloseButton.texture = tempClose as Texture;
 			}
 			else if (touch.phase == TouchPhase.Ended && CloseButton != null) {
 				Object tempClose;
 					
 				tempClose = Resources.Load ("Close");
-				CloseButton.guiTexture.texture = tempClose as Texture;
+				CloseButton.texture = tempClose as Texture;
 				if (CloseButton.HitTest (touch.position))
 					Application.Quit ();
 			}

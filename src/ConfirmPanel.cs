@@ -48,10 +48,10 @@ public class ConfirmPanel : MonoBehaviour
 			PlayerPrefs.SetInt("GreenCoin", 10000000);
 		}
 		loadingScreen.enabled = false;
-		// -1 is SleepTimeout.NeverSleep: the screen stays on while the panel is open.
-		Screen.sleepTimeout = -1;
-		xPos = (int)Screen.width;
-		yPos = (int)Screen.height;
+		// The screen stays on while the panel is open.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		xPos = Screen.width;
+		yPos = Screen.height;
 		// Yes sits just left of the anchor and No starts at it, so the two buttons meet at the
 		// GUITexture position. On a 1280x720 screen Yes is (-256, -144, 256, 108).
 		yesUnClick.pixelInset = new Rect(-0.2f * xPos, -0.2f * yPos, 0.2f * xPos, 0.15f * yPos);

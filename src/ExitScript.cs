@@ -18,9 +18,9 @@ public class ExitScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Screen.sleepTimeout = -1;
-		xPos = (int)Screen.width;
-		yPos = (int)Screen.height;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		xPos = Screen.width;
+		yPos = Screen.height;
 		// On 1280x720 the button rect is (-128, -72, 384, 144).
 		exitButton.pixelInset = new Rect(-0.1f * xPos, -0.1f * yPos, 0.3f * xPos, 0.2f * yPos);
 		exitClickButton.pixelInset = new Rect(-0.1f * xPos, -0.1f * yPos, 0.3f * xPos, 0.2f * yPos);
@@ -37,7 +37,7 @@ public class ExitScript : MonoBehaviour
 				exitClickButton.enabled = true;
 				clicked = true;
 			}
-			else if (touch.phase == TouchPhase.Ended && (((object)exitButton) != null) && clicked)
+			else if (touch.phase == TouchPhase.Ended && exitButton != null && clicked)
 			{
 				exitButton.enabled = true;
 				exitClickButton.enabled = false;

@@ -31,7 +31,7 @@ public class FuelBarScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Keep the screen awake during play.
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		xPos = Screen.width;
 		yPos = Screen.height;
 		fuelGameObject.SetActive (true);	
@@ -55,9 +55,9 @@ public class FuelBarScript : MonoBehaviour {
 		lowFuelTex.pixelInset = new Rect (-0.22f * xPos, -0.25f * yPos, 0.4f * xPos, 0.5f * yPos);
 		
 		if (blink) {
-			lowFuelTex.guiTexture.enabled = true;
+			lowFuelTex.enabled = true;
 		} else {
-			lowFuelTex.guiTexture.enabled = false;
+			lowFuelTex.enabled = false;
 		}
 	}
 

@@ -31,7 +31,7 @@ public class GameOverMenu : MonoBehaviour {
 	void Start () {
 		// Static flag set on Start; it is never cleared here.
 		GameOverMenu.gameOverActive = true;
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		xPos = Screen.width;
 		yPos = Screen.height;	
 		

@@ -24,7 +24,7 @@ public class GrenadeThrow : MonoBehaviour {
 					// Texture names are loaded from a Resources folder; a missing asset gives
 					// null.
 					Object bombButtonClick = Resources.Load ("ReverseClick");
-					bombButton.guiTexture.texture = (Texture)bombButtonClick;
+					bombButton.texture = (Texture)bombButtonClick;
 					bombFinger = touchBomb.fingerId;
 					// Avoid frequent execution. Instead of Instantiating bomb in Shooting over time like machinegun
 					// We set the limit for countThrow
@@ -41,7 +41,7 @@ public class GrenadeThrow : MonoBehaviour {
 				// The touch that held the button resets it when it ends, on the button or off it.
 				if (touchBomb.phase == TouchPhase.Ended && bombButton != null && touchBomb.fingerId == bombFinger) {
 					Object load = Resources.Load ("Reverse");
-					bombButton.guiTexture.texture = (Texture)load;
+					bombButton.texture = (Texture)load;
 					countThrow = 0;
 				}
 			}

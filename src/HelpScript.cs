@@ -11,7 +11,7 @@ public class HelpScript : MonoBehaviour {
 	public AudioClip impact;
 	// Use this for initialization
 	void Start () {
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		xPos = Screen.width;
 		yPos = Screen.height;	
 		

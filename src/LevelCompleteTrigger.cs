@@ -19,7 +19,7 @@ public class LevelCompleteTrigger : MonoBehaviour {
 	public GameObject pauseMenu;
 	// Use this for initialization
 	void Start () {
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		xPos = Screen.width;
 		yPos = Screen.height;	
 	}

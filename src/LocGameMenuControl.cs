@@ -20,10 +20,10 @@ public class LocGameMenuControl : MonoBehaviour
 
 	public virtual void Start()
 	{
-		// Setting -1 stops the device screen from dimming or sleeping while this menu is shown.
-		Screen.sleepTimeout = -1;
-		xPos = (float)Screen.width;
-		yPos = (float)Screen.height;
+		// NeverSleep stops the device screen from dimming or sleeping while this menu is shown.
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		xPos = Screen.width;
+		yPos = Screen.height;
 		// Insets are fractions of the screen size, so on a 1280x720 screen each button is 256x144
 		// pixels, centred on its anchor.
 		forwardButton.pixelInset = new Rect(-0.1f * xPos, -0.1f * yPos, 0.2f * xPos, 0.2f * yPos);

@@ -38,9 +38,9 @@ public class OptionsMenu : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Screen.sleepTimeout = -1;
-		xPos = (float)Screen.width;
-		yPos = (float)Screen.height;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		xPos = Screen.width;
+		yPos = Screen.height;
 		// The background inset covers the whole screen, centred on its anchor.
 		mainMenuBackground.pixelInset = new Rect(-0.5f * xPos, -0.5f * yPos, 1f * xPos, 1f * yPos);
 		backButton.pixelInset = new Rect(-0.1f * xPos, -0.1f * yPos, 0.15f * xPos, 0.2f * yPos);

@@ -18,9 +18,9 @@ public class OptionsScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Screen.sleepTimeout = -1;
-		xPos = (float)Screen.width;
-		yPos = (float)Screen.height;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		xPos = Screen.width;
+		yPos = Screen.height;
 		// The options button is 30% of the screen wide and 20% high, offset so its lower-left
 		// corner sits 10% left of and 10% below its anchor.
 		optionsButton.pixelInset = new Rect(-0.1f * xPos, -0.1f * yPos, 0.3f * xPos, 0.2f * yPos);

@@ -46,9 +46,9 @@ public class PauseMenu : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Screen.sleepTimeout = -1;
-		xPos = (float)Screen.width;
-		yPos = (float)Screen.height;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		xPos = Screen.width;
+		yPos = Screen.height;
 		// The four pause buttons share one row, each 12% wide, with left edges 12% apart at -13%,
 		// -1%, 11% and 23%.
 		MainButton.pixelInset = new Rect(-0.13f * xPos, -0.1f * yPos, 0.12f * xPos, 0.18f * yPos);

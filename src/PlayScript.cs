@@ -32,9 +32,9 @@ public class PlayScript : MonoBehaviour
 
 	public virtual void Start()
 	{
-		Screen.sleepTimeout = -1;
-		xPos = (float)Screen.width;
-		yPos = (float)Screen.height;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
+		xPos = Screen.width;
+		yPos = Screen.height;
 		// Play and options share the same inset; the two differ only in where their objects are
 		// anchored on screen.
 		playButton.pixelInset = new Rect(-0.1f * xPos, -0.2f * yPos, 0.3f * xPos, 0.25f * yPos);

@@ -86,11 +86,11 @@ public class SelectLocation : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((Behaviour)this.loadingScreen).enabled = false;
+		this.loadingScreen.enabled = false;
 		// Screen size is read once here; a later resolution or orientation change does not resize
 		// the overlay.
-		this.xPos = (float)Screen.width;
-		this.yPos = (float)Screen.height;
+		this.xPos = Screen.width;
+		this.yPos = Screen.height;
 		// Pixel inset (0, 0, width, height) stretches the overlay over the whole screen.
 		this.loadingScreen.pixelInset = new Rect(0f, 0f, this.xPos, this.yPos);
 	}
@@ -122,7 +122,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L1" && this.clicked1)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						// The saved value is always the tile number plus 2 (G1L1 -> 3, G4L6 ->
 						// 26); anything reading "Location" must expect this offset, not the level
 						// index.
@@ -140,7 +140,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L2" && this.clicked2)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 4);
 						Application.LoadLevel("Location2");
 						SelectLocation.levelLoaded = true;
@@ -157,7 +157,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L3" && this.clicked3)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 5);
 						Application.LoadLevel("Location3");
 						SelectLocation.levelLoaded = true;
@@ -172,7 +172,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L4" && this.clicked4)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 6);
 						Application.LoadLevel("Location4");
 						SelectLocation.levelLoaded = true;
@@ -187,7 +187,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L5" && this.clicked5)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 7);
 						Application.LoadLevel("Location5");
 						SelectLocation.levelLoaded = true;
@@ -202,7 +202,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G1L6" && this.clicked6)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 8);
 						Application.LoadLevel("Location6");
 						SelectLocation.levelLoaded = true;
@@ -217,7 +217,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L1" && this.clicked7)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 9);
 						Application.LoadLevel("Location7");
 						SelectLocation.levelLoaded = true;
@@ -232,7 +232,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L2" && this.clicked8)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 10);
 						Application.LoadLevel("Location8");
 						SelectLocation.levelLoaded = true;
@@ -247,7 +247,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L3" && this.clicked9)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 11);
 						Application.LoadLevel("Location9");
 						SelectLocation.levelLoaded = true;
@@ -262,7 +262,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L4" && this.clicked10)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 12);
 						Application.LoadLevel("Location10");
 						SelectLocation.levelLoaded = true;
@@ -277,7 +277,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L5" && this.clicked11)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 13);
 						Application.LoadLevel("Location11");
 						SelectLocation.levelLoaded = true;
@@ -292,7 +292,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G2L6" && this.clicked12)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 14);
 						Application.LoadLevel("Location12");
 						SelectLocation.levelLoaded = true;
@@ -307,7 +307,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L1" && this.clicked13)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 15);
 						Application.LoadLevel("Location13");
 						SelectLocation.levelLoaded = true;
@@ -322,7 +322,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L2" && this.clicked14)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 16);
 						Application.LoadLevel("Location14");
 						SelectLocation.levelLoaded = true;
@@ -337,7 +337,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L3" && this.clicked15)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 17);
 						Application.LoadLevel("Location15");
 						SelectLocation.levelLoaded = true;
@@ -352,7 +352,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L4" && this.clicked16)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 18);
 						Application.LoadLevel("Location16");
 						SelectLocation.levelLoaded = true;
@@ -367,7 +367,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L5" && this.clicked17)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 19);
 						Application.LoadLevel("Location17");
 						SelectLocation.levelLoaded = true;
@@ -382,7 +382,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G3L6" && this.clicked18)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 20);
 						Application.LoadLevel("Location18");
 						SelectLocation.levelLoaded = true;
@@ -397,7 +397,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L1" && this.clicked19)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 21);
 						Application.LoadLevel("Location19");
 						SelectLocation.levelLoaded = true;
@@ -412,7 +412,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L2" && this.clicked20)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 22);
 						Application.LoadLevel("Location20");
 						SelectLocation.levelLoaded = true;
@@ -427,7 +427,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L3" && this.clicked21)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 23);
 						Application.LoadLevel("Location21");
 						SelectLocation.levelLoaded = true;
@@ -442,7 +442,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L4" && this.clicked22)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 24);
 						Application.LoadLevel("Location22");
 						SelectLocation.levelLoaded = true;
@@ -457,7 +457,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L5" && this.clicked23)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 25);
 						Application.LoadLevel("Location23");
 						SelectLocation.levelLoaded = true;
@@ -472,7 +472,7 @@ public class SelectLocation : MonoBehaviour
 					}
 					else if (touch.phase == TouchPhase.Ended && raycastHit.collider.name == "G4L6" && this.clicked24)
 					{
-						((Behaviour)this.loadingScreen).enabled = true;
+						this.loadingScreen.enabled = true;
 						PlayerPrefs.SetInt("Location", 26);
 						Application.LoadLevel("Location24");
 						SelectLocation.levelLoaded = true;

@@ -10,6 +10,6 @@ public class SelectedCarHighlight : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((Component)this).gameObject.SetActive(false);
+		gameObject.SetActive(false);
 	}
 }

@@ -19,8 +19,8 @@ public class SettingsMenu : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.xPos = (float)Screen.width;
-		this.yPos = (float)Screen.height;
+		this.xPos = Screen.width;
+		this.yPos = Screen.height;
 		// Inset of (-0.1w, -0.1h, 0.3w, 0.4h); on a 1000x500 screen that is x -100..200, y
 		// -50..150 px.
 		this.SettingsButton.pixelInset = new Rect(-0.1f * this.xPos, -0.1f * this.yPos, 0.3f * this.xPos, 0.4f * this.yPos);
@@ -32,17 +32,17 @@ public class SettingsMenu : MonoBehaviour
         {
             // Only Stationary shows the pressed look; a finger that is moving over the button is
             // treated as neither pressed nor released.
-            if (touch.phase == TouchPhase.Stationary && ((GUIElement)this.SettingsButton).HitTest(touch.position))
+            if (touch.phase == TouchPhase.Stationary && this.SettingsButton.HitTest(touch.position))
             {
                 // Textures are loaded from Resources on every matching frame, not cached.
                 UnityEngine.Object menuClickTexture = Resources.Load("MenuClick");
-                ((Component)this.SettingsButton).guiTexture.texture = ((Texture)menuClickTexture);
+                this.SettingsButton.texture = (Texture)menuClickTexture;
                 Debug.Log("Settings Menu");
             }
             else if (touch.phase == TouchPhase.Ended && this.SettingsButton != null)
             {
                 UnityEngine.Object menuTexture = Resources.Load("Menu");
-                ((Component)this.SettingsButton).guiTexture.texture = ((Texture)menuTexture);
+                this.SettingsButton.texture = (Texture)menuTexture;
             }
         }
     }

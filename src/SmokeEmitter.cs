@@ -10,6 +10,6 @@ public class SmokeEmitter : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		((Component)this).particleEmitter.emit = false;
+		particleEmitter.emit = false;
 	}
 }

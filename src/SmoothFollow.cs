@@ -45,7 +45,7 @@ public class SmoothFollow : MonoBehaviour
 
 	public virtual void Start()
 	{
-		this.thisTransform = ((Component)this).transform;
+		this.thisTransform = this.transform;
 		this.cameraTargetTransform = this.target;
 	}
 
@@ -53,13 +53,13 @@ public class SmoothFollow : MonoBehaviour
 	{
 		// Moves only when the target is more than threshold (0.5) away on that axis, giving a dead
 		// zone.
-		if (this.cameraFollowX && !(Mathf.Abs(((Component)this.target).transform.position.x - this.thisTransform.position.x) <= this.threshold))
+		if (this.cameraFollowX && !(Mathf.Abs(this.target.position.x - this.thisTransform.position.x) <= this.threshold))
 		{
-			((Component)this).transform.position = new Vector3(((Component)this.target).transform.position.x - ((((Component)this.target).transform.position.x - ((Component)this).transform.position.x) * this.fraction), ((Component)this).transform.position.y, ((Component)this).transform.position.z);
+			this.transform.position = new Vector3(this.target.position.x - ((this.target.position.x - this.transform.position.x) * this.fraction), this.transform.position.y, this.transform.position.z);
 		}
-		if (this.cameraFollowY && !(Mathf.Abs(((Component)this.target).transform.position.y - this.thisTransform.position.y) <= this.threshold))
+		if (this.cameraFollowY && !(Mathf.Abs(this.target.position.y - this.thisTransform.position.y) <= this.threshold))
 		{
-			((Component)this).transform.position = new Vector3(((Component)this).transform.position.x, ((Component)this.target).transform.position.y - ((((Component)this.target).transform.position.y - ((Component)this).transform.position.y) * this.fraction), ((Component)this).transform.position.z);
+			this.transform.position = new Vector3(this.transform.position.x, this.target.position.y - ((this.target.position.y - this.transform.position.y) * this.fraction), this.transform.position.z);
 		}
 	}
 }

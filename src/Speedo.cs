@@ -29,9 +29,9 @@ public class Speedo : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		// Sizes are recomputed every OnGUI call, so the dial follows resolution changes.
-		this.xPos = (float)Screen.width;
-		this.yPos = (float)Screen.height;
-		GUI.DrawTexture(new Rect(0.52f * this.xPos, 0.7f * this.yPos, 0.18f * this.xPos, 0.29f * this.yPos), (Texture)this.dialTex);
+		this.xPos = Screen.width;
+		this.yPos = Screen.height;
+		GUI.DrawTexture(new Rect(0.52f * this.xPos, 0.7f * this.yPos, 0.18f * this.xPos, 0.29f * this.yPos), this.dialTex);
 		// Pivot is the dial's centre: x = 0.61 of the screen width, y = 0.845 of the screen
 		// height.
 		Vector2 pivot = new Vector2(0.52f * this.xPos + 0.18f * this.xPos / 2f, 0.7f * this.yPos + 0.29f * this.yPos / 2f);
@@ -43,7 +43,7 @@ public class Speedo : MonoBehaviour
 		GUIUtility.RotateAroundPivot(angle, pivot);
 		// The needle's left edge sits on the pivot and it is centred vertically, so it rotates
 		// about its base.
-		GUI.DrawTexture(new Rect(pivot.x, pivot.y - 0.08f * this.yPos / 2f, 0.1f * this.xPos, 0.08f * this.yPos), (Texture)this.needleTex);
+		GUI.DrawTexture(new Rect(pivot.x, pivot.y - 0.08f * this.yPos / 2f, 0.1f * this.xPos, 0.08f * this.yPos), this.needleTex);
 		// Restores the matrix saved before the rotation, so other GUI drawing is not rotated.
 		GUI.matrix = matrix;
 	}

@@ -30,10 +30,10 @@ public class SwipeMenu : MonoBehaviour
 	public virtual void Update()
 	{
 		// Keeps the strip's world x within 0..68, which is 4 steps of 17.
-		float clampedX = Mathf.Clamp(((Component)this).transform.position.x, 0f, 68f);
-		Vector3 position = ((Component)this).transform.position;
+		float clampedX = Mathf.Clamp(this.transform.position.x, 0f, 68f);
+		Vector3 position = this.transform.position;
 		position.x = clampedX;
-		((Component)this).transform.position = position;
+		this.transform.position = position;
         foreach (Touch touch in Input.touches)
         {
             Vector2 touchPosition = touch.position;
@@ -60,13 +60,13 @@ public class SwipeMenu : MonoBehaviour
                             // swiping is set here; waitalittle clears it a second later.
                             this.swiping = true;
                             Debug.Log("Swipe Left Found");
-                            ((Component)this).transform.localPosition = ((Component)this).transform.localPosition - new Vector3(-17f, 0f, 0f);
+                            this.transform.localPosition = this.transform.localPosition - new Vector3(-17f, 0f, 0f);
                         }
                         else
                         {
                             this.swiping = true;
                             Debug.Log("Swipe Right Found");
-                            ((Component)this).transform.localPosition = ((Component)this).transform.localPosition - new Vector3(17f, 0f, 0f);
+                            this.transform.localPosition = this.transform.localPosition - new Vector3(17f, 0f, 0f);
                         }
                         this.StartCoroutine(this.waitalittle());
                     }

@@ -15,18 +15,18 @@ public class WheelAlignment_Script : MonoBehaviour
 		RaycastHit raycastHit = default(RaycastHit);
 		// Casts from the collider's centre in world space, down along the collider's local down
 		// axis.
-		Vector3 vector = ((Component)this.CorrespondingCollider).transform.TransformPoint(this.CorrespondingCollider.center);
+		Vector3 vector = this.CorrespondingCollider.transform.TransformPoint(this.CorrespondingCollider.center);
 		// The ray reaches suspensionDistance + radius, so a hit means the wheel touches the
 		// ground.
-		if (Physics.Raycast(vector, -((Component)this.CorrespondingCollider).transform.up, out raycastHit, this.CorrespondingCollider.suspensionDistance + this.CorrespondingCollider.radius))
+		if (Physics.Raycast(vector, -this.CorrespondingCollider.transform.up, out raycastHit, this.CorrespondingCollider.suspensionDistance + this.CorrespondingCollider.radius))
 		{
-			((Component)this).transform.position = raycastHit.point + ((Component)this.CorrespondingCollider).transform.up * this.CorrespondingCollider.radius;
+			this.transform.position = raycastHit.point + this.CorrespondingCollider.transform.up * this.CorrespondingCollider.radius;
 		}
 		else
 		{
-			((Component)this).transform.position = vector - ((Component)this.CorrespondingCollider).transform.up * this.CorrespondingCollider.suspensionDistance;
+			this.transform.position = vector - this.CorrespondingCollider.transform.up * this.CorrespondingCollider.suspensionDistance;
 		}
-		((Component)this).transform.rotation = ((Component)this.CorrespondingCollider).transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, 0f);
+		this.transform.rotation = this.CorrespondingCollider.transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, 0f);
 		// rpm * 6 converts revolutions per minute to degrees per second (360 / 60); e.g. 100 rpm
 		// turns the mesh 600 degrees a second. RotationValue grows without bound.
 		this.RotationValue += this.CorrespondingCollider.rpm * 6 * Time.deltaTime;

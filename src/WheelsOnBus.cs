@@ -13,15 +13,15 @@ public class WheelsOnBus : MonoBehaviour
 		RaycastHit raycastHit = default(RaycastHit);
 		// Unlike WheelAlignment_Script this casts from the collider transform's position, ignoring
 		// the center offset, and sets only position, never rotation.
-		if (Physics.Raycast(((Component)this.CurrentwheelCollider).transform.position, -((Component)this.CurrentwheelCollider).transform.up, out raycastHit, this.CurrentwheelCollider.suspensionDistance + this.CurrentwheelCollider.radius))
+		if (Physics.Raycast(this.CurrentwheelCollider.transform.position, -this.CurrentwheelCollider.transform.up, out raycastHit, this.CurrentwheelCollider.suspensionDistance + this.CurrentwheelCollider.radius))
 		{
 			// The mesh centre sits one radius above the contact point.
-			this.CurrentwheelMesh.position = raycastHit.point + ((Component)this.CurrentwheelCollider).transform.up * this.CurrentwheelCollider.radius;
+			this.CurrentwheelMesh.position = raycastHit.point + this.CurrentwheelCollider.transform.up * this.CurrentwheelCollider.radius;
 		}
 		else
 		{
 			// No ground in range: the mesh hangs at full suspension travel.
-			this.CurrentwheelMesh.position = ((Component)this.CurrentwheelCollider).transform.position - ((Component)this.CurrentwheelCollider).transform.up * this.CurrentwheelCollider.suspensionDistance;
+			this.CurrentwheelMesh.position = this.CurrentwheelCollider.transform.position - this.CurrentwheelCollider.transform.up * this.CurrentwheelCollider.suspensionDistance;
 		}
 	}
 }
