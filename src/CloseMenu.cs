@@ -23,16 +23,10 @@ public class CloseMenu : MonoBehaviour {
 			// Holding still on the button shows the pressed texture. Both textures load by name
 			// from a Resources folder.
 			if(touch.phase == TouchPhase.Stationary && CloseButton.HitTest(touch.position)){
-				Object tempClose;
-
-				tempClose = Resources.Load ("CloseClick");
-				CloseButton.texture = tempClose as Texture;
+				CloseButton.texture = Resources.Load ("CloseClick") as Texture;
 			}
 			else if (touch.phase == TouchPhase.Ended && CloseButton != null) {
-				Object tempClose;
-					
-				tempClose = Resources.Load ("Close");
-				CloseButton.texture = tempClose as Texture;
+				CloseButton.texture = Resources.Load ("Close") as Texture;
 				if (CloseButton.HitTest (touch.position))
 					Application.Quit ();
 			}

@@ -4,14 +4,9 @@ using UnityEngine;
 [Serializable]
 public class FuelAddScript : MonoBehaviour
 {
-	public float fuelValue;
+	public float fuelValue = 1.02f;
 
 	public AudioClip Sound;
-
-	public FuelAddScript()
-	{
-		fuelValue = 1.02f;
-	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{

@@ -23,14 +23,12 @@ public class GrenadeThrow : MonoBehaviour {
 				if (bombButton.HitTest (touchBomb.position)) {
 					// Texture names are loaded from a Resources folder; a missing asset gives
 					// null.
-					Object bombButtonClick = Resources.Load ("ReverseClick");
-					bombButton.texture = (Texture)bombButtonClick;
+					bombButton.texture = (Texture)Resources.Load ("ReverseClick");
 					bombFinger = touchBomb.fingerId;
 					// Avoid frequent execution. Instead of Instantiating bomb in Shooting over time like machinegun
 					// We set the limit for countThrow
 					if (countThrow == 0) {
-						Rigidbody grenadeObject = null;
-						grenadeObject = (Rigidbody)Instantiate (grenade, transform.position, transform.rotation);
+						Rigidbody grenadeObject = (Rigidbody)Instantiate (grenade, transform.position, transform.rotation);
 						grenadeObject.velocity = transform.TransformDirection (Vector3.forward * throwPower);
 						countThrow = 1;
 					}
@@ -40,8 +38,7 @@ public class GrenadeThrow : MonoBehaviour {
 			else {
 				// The touch that held the button resets it when it ends, on the button or off it.
 				if (touchBomb.phase == TouchPhase.Ended && bombButton != null && touchBomb.fingerId == bombFinger) {
-					Object load = Resources.Load ("Reverse");
-					bombButton.texture = (Texture)load;
+					bombButton.texture = (Texture)Resources.Load ("Reverse");
 					countThrow = 0;
 				}
 			}

@@ -79,11 +79,6 @@ public class SelectLocation : MonoBehaviour
 
 	public AudioClip impact;
 
-	public SelectLocation()
-	{
-		this.hit = default(RaycastHit);
-	}
-
 	public virtual void Start()
 	{
 		this.loadingScreen.enabled = false;
@@ -97,7 +92,7 @@ public class SelectLocation : MonoBehaviour
 
 	public virtual void Update()
 	{
-		RaycastHit raycastHit = default(RaycastHit);
+		RaycastHit raycastHit;
 		foreach (Touch touch in Input.touches)
 		{
 			// Checked per touch, so if one touch triggers a load in this frame, the remaining
@@ -107,7 +102,7 @@ public class SelectLocation : MonoBehaviour
 				// ScreenPointToRay ignores z; only the touch's x and y decide the ray.
 				Ray ray = Camera.main.ScreenPointToRay(new Vector3(touch.position.x, touch.position.y, -1f));
 				// Touches that hit no collider fall through with no effect.
-				if (Physics.Raycast(ray, out raycastHit, float.PositiveInfinity))
+				if (Physics.Raycast(ray, out raycastHit))
 				{
 					// Began only arms the tile; the load happens on Ended. The clickedN flags are
 					// never reset, so after one touch begins on a tile, any later touch ending on

@@ -35,14 +35,12 @@ public class SettingsMenu : MonoBehaviour
             if (touch.phase == TouchPhase.Stationary && this.SettingsButton.HitTest(touch.position))
             {
                 // Textures are loaded from Resources on every matching frame, not cached.
-                UnityEngine.Object menuClickTexture = Resources.Load("MenuClick");
-                this.SettingsButton.texture = (Texture)menuClickTexture;
+                this.SettingsButton.texture = (Texture)Resources.Load("MenuClick");
                 Debug.Log("Settings Menu");
             }
             else if (touch.phase == TouchPhase.Ended && this.SettingsButton != null)
             {
-                UnityEngine.Object menuTexture = Resources.Load("Menu");
-                this.SettingsButton.texture = (Texture)menuTexture;
+                this.SettingsButton.texture = (Texture)Resources.Load("Menu");
             }
         }
     }

@@ -8,15 +8,18 @@ public class SmoothFollow : MonoBehaviour
 
 	public GameObject player;
 
-	public float smoothTime;
+	/// <summary>
+	/// Not read by Update, nor are cameraFollowHeight and cameraHeight.
+	/// </summary>
+	public float smoothTime = 0.1f;
 
-	public bool cameraFollowX;
+	public bool cameraFollowX = true;
 
-	public bool cameraFollowY;
+	public bool cameraFollowY = true;
 
-	public bool cameraFollowHeight;
+	public bool cameraFollowHeight = true;
 
-	public float cameraHeight;
+	public float cameraHeight = 2.5f;
 
 	public Vector2 velocity;
 
@@ -24,24 +27,9 @@ public class SmoothFollow : MonoBehaviour
 
 	public Transform cameraTargetTransform;
 
-	public float threshold;
+	public float threshold = 0.5f;
 
-	public float fraction;
-
-	/// <summary>
-	/// Of these defaults, only threshold and fraction are read by Update; the others have no effect
-	/// here.
-	/// </summary>
-	public SmoothFollow()
-	{
-		this.smoothTime = 0.1f;
-		this.cameraFollowX = true;
-		this.cameraFollowY = true;
-		this.cameraFollowHeight = true;
-		this.cameraHeight = 2.5f;
-		this.threshold = 0.5f;
-		this.fraction = 0.7f;
-	}
+	public float fraction = 0.7f;
 
 	public virtual void Start()
 	{

@@ -8,9 +8,9 @@ public class SwipeMenu : MonoBehaviour
 	/// <summary>
 	/// -1 means no finger is being tracked; only one swipe is followed at a time.
 	/// </summary>
-	public int SwipeID;
+	public int SwipeID = -1;
 
-	public float minMovement;
+	public float minMovement = 20f;
 
 	public Vector3 temp;
 
@@ -18,14 +18,7 @@ public class SwipeMenu : MonoBehaviour
 
 	public Vector2 StartPos;
 
-	public float rotationAmount;
-
-	public SwipeMenu()
-	{
-		this.SwipeID = -1;
-		this.minMovement = 20f;
-		this.rotationAmount = 5f;
-	}
+	public float rotationAmount = 5f;
 
 	public virtual void Update()
 	{

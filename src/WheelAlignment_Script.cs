@@ -12,7 +12,7 @@ public class WheelAlignment_Script : MonoBehaviour
 
 	public virtual void Update()
 	{
-		RaycastHit raycastHit = default(RaycastHit);
+		RaycastHit raycastHit;
 		// Casts from the collider's centre in world space, down along the collider's local down
 		// axis.
 		Vector3 vector = this.CorrespondingCollider.transform.TransformPoint(this.CorrespondingCollider.center);

@@ -10,7 +10,7 @@ public class WheelsOnBus : MonoBehaviour
 
 	public virtual void Update()
 	{
-		RaycastHit raycastHit = default(RaycastHit);
+		RaycastHit raycastHit;
 		// Unlike WheelAlignment_Script this casts from the collider transform's position, ignoring
 		// the center offset, and sets only position, never rotation.
 		if (Physics.Raycast(this.CurrentwheelCollider.transform.position, -this.CurrentwheelCollider.transform.up, out raycastHit, this.CurrentwheelCollider.suspensionDistance + this.CurrentwheelCollider.radius))
