@@ -26,19 +26,19 @@ public class FollowObject : MonoBehaviour
         if (!(this.thisTransform.position.x >= 4780))
         {
             // SmoothDamp keeps its speed in velocity.x between frames through ref.
-            float num1     = Mathf.SmoothDamp(this.thisTransform.position.x, this.target.position.x + this.xOffset, ref this.velocity.x, Time.deltaTime * this.smoothTime);
-            Vector3 vector = this.thisTransform.position;
-            vector.x = num1;
-            this.thisTransform.position = vector;
+            float x = Mathf.SmoothDamp(this.thisTransform.position.x, this.target.position.x + this.xOffset, ref this.velocity.x, Time.deltaTime * this.smoothTime);
+            Vector3 position = this.thisTransform.position;
+            position.x = x;
+            this.thisTransform.position = position;
         }
 
         // Once y is at or below -300, vertical following stops.
         if (!(this.thisTransform.position.y <= -300))
         {
-            float num3     = Mathf.SmoothDamp(this.thisTransform.position.y, this.target.position.y + this.yOffset, ref this.velocity.y, Time.deltaTime * this.smoothTime);
-            Vector3 vector = this.thisTransform.position;
-            vector.y = num3;
-            this.thisTransform.position = vector;
+            float y = Mathf.SmoothDamp(this.thisTransform.position.y, this.target.position.y + this.yOffset, ref this.velocity.y, Time.deltaTime * this.smoothTime);
+            Vector3 position = this.thisTransform.position;
+            position.y = y;
+            this.thisTransform.position = position;
         }
     }
 }

@@ -90,9 +90,9 @@ public class LoadCar : MonoBehaviour {
 		temp_player = (Transform)Instantiate (new_player_prefab);
 		
 		// Needs a FollowObject component on the main camera.
-		FollowObject variable = (FollowObject)Camera.main.GetComponent (typeof(FollowObject));
+		FollowObject followObject = (FollowObject)Camera.main.GetComponent (typeof(FollowObject));
 		// We follow only player. So we are getting the track the player the main camera target to follow
-		variable.target = temp_player;
+		followObject.target = temp_player;
 		
 		
 	}

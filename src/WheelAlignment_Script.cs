@@ -15,16 +15,16 @@ public class WheelAlignment_Script : MonoBehaviour
 		RaycastHit raycastHit;
 		// Casts from the collider's centre in world space, down along the collider's local down
 		// axis.
-		Vector3 vector = this.CorrespondingCollider.transform.TransformPoint(this.CorrespondingCollider.center);
+		Vector3 wheelCenter = this.CorrespondingCollider.transform.TransformPoint(this.CorrespondingCollider.center);
 		// The ray reaches suspensionDistance + radius, so a hit means the wheel touches the
 		// ground.
-		if (Physics.Raycast(vector, -this.CorrespondingCollider.transform.up, out raycastHit, this.CorrespondingCollider.suspensionDistance + this.CorrespondingCollider.radius))
+		if (Physics.Raycast(wheelCenter, -this.CorrespondingCollider.transform.up, out raycastHit, this.CorrespondingCollider.suspensionDistance + this.CorrespondingCollider.radius))
 		{
 			this.transform.position = raycastHit.point + this.CorrespondingCollider.transform.up * this.CorrespondingCollider.radius;
 		}
 		else
 		{
-			this.transform.position = vector - this.CorrespondingCollider.transform.up * this.CorrespondingCollider.suspensionDistance;
+			this.transform.position = wheelCenter - this.CorrespondingCollider.transform.up * this.CorrespondingCollider.suspensionDistance;
 		}
 		this.transform.rotation = this.CorrespondingCollider.transform.rotation * Quaternion.Euler(this.RotationValue, this.CorrespondingCollider.steerAngle, 0f);
 		// rpm * 6 converts revolutions per minute to degrees per second (360 / 60); e.g. 100 rpm
