@@ -14,8 +14,8 @@ public class CarMenuCoinScore : MonoBehaviour {
 	/// Both counters start at 10000000 and show that value whenever the stored count is 0 or the
 	/// key is missing.
 	/// </summary>
-	static public int greenCoinScore = 10000000;
-	static public int redCoinScore = 10000000;
+	static public int greenCoinScore = (int)CoinStore.Initial_Coin_Value;
+	static public int redCoinScore = (int)CoinStore.Initial_Coin_Value;
 	
 	void Start()
 	{
@@ -37,13 +37,13 @@ public class CarMenuCoinScore : MonoBehaviour {
 		// Read from PlayerPrefs on every OnGUI call, so counts saved by coin pickups show without
 		// a reload.
 		if (PlayerPrefs.GetInt ("GreenCoin") == 0 ) 
-			greenCoinScore = 10000000;
+			greenCoinScore = (int)CoinStore.Initial_Coin_Value;
 		else 
 			greenCoinScore = (PlayerPrefs.GetInt("GreenCoin"));
 	
 	
 		if (PlayerPrefs.GetInt ("RedCoin") == 0 ) 
-			redCoinScore = 10000000;
+			redCoinScore = (int)CoinStore.Initial_Coin_Value;
 		else 
 			redCoinScore = (PlayerPrefs.GetInt("RedCoin"));
 

@@ -41,11 +41,11 @@ public class ConfirmPanel : MonoBehaviour
 		// 0 are set to 10,000,000.
 		if (PlayerPrefs.GetInt("RedCoin") == 0)
 		{
-			PlayerPrefs.SetInt("RedCoin", 10000000);
+			PlayerPrefs.SetInt("RedCoin", (int)CoinStore.Initial_Coin_Value);
 		}
 		if (PlayerPrefs.GetInt("GreenCoin") == 0)
 		{
-			PlayerPrefs.SetInt("GreenCoin", 10000000);
+			PlayerPrefs.SetInt("GreenCoin", (int)CoinStore.Initial_Coin_Value);
 		}
 		loadingScreen.enabled = false;
 		// The screen stays on while the panel is open.
