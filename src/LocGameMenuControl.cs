@@ -36,10 +36,10 @@ public class LocGameMenuControl : MonoBehaviour
 	{
 		// Keeps the x position inside 0 to 51 before any touch moves it; with steps of 17 that
 		// gives four stops: 0, 17, 34 and 51.
-		float x = Mathf.Clamp(base.transform.position.x, 0f, 51f);
-		Vector3 position = base.transform.position;
+		float x = Mathf.Clamp(transform.position.x, 0f, 51f);
+		Vector3 position = transform.position;
 		position.x = x;
-		base.transform.position = position;
+		transform.position = position;
 		Touch[] touches = Input.touches;
 		for (int i = 0; i < touches.Length; i++)
 		{
@@ -52,7 +52,7 @@ public class LocGameMenuControl : MonoBehaviour
 				forwardClickButton.enabled = true;
 				// A move can briefly push x past 51 or below 0; the clamp at the start of the next
 				// frame pulls it back.
-				base.transform.localPosition = base.transform.localPosition + new Vector3(17f, 0f, 0f);
+				transform.localPosition = transform.localPosition + new Vector3(17f, 0f, 0f);
 			}
 			else if (touches[i].phase == TouchPhase.Ended && forwardButton != null)
 			{
@@ -64,7 +64,7 @@ public class LocGameMenuControl : MonoBehaviour
 				audio.PlayOneShot(impact);
 				backwardButton.enabled = false;
 				backwardClickButton.enabled = true;
-				base.transform.localPosition = base.transform.localPosition - new Vector3(17f, 0f, 0f);
+				transform.localPosition = transform.localPosition - new Vector3(17f, 0f, 0f);
 			}
 			else if (touches[i].phase == TouchPhase.Ended && backwardButton != null)
 			{
@@ -78,16 +78,16 @@ public class LocGameMenuControl : MonoBehaviour
 	{
 		// Each axis is stored under its own key; Load restores the position only when all three
 		// are present.
-		PlayerPrefs.SetFloat("x", base.transform.position.x);
-		PlayerPrefs.SetFloat("y", base.transform.position.y);
-		PlayerPrefs.SetFloat("z", base.transform.position.z);
+		PlayerPrefs.SetFloat("x", transform.position.x);
+		PlayerPrefs.SetFloat("y", transform.position.y);
+		PlayerPrefs.SetFloat("z", transform.position.z);
 	}
 
 	public virtual void Load()
 	{
 		if (PlayerPrefs.HasKey("x") && PlayerPrefs.HasKey("y") && PlayerPrefs.HasKey("z"))
 		{
-			base.transform.position = new Vector3(PlayerPrefs.GetFloat("x"), PlayerPrefs.GetFloat("y"), PlayerPrefs.GetFloat("z"));
+			transform.position = new Vector3(PlayerPrefs.GetFloat("x"), PlayerPrefs.GetFloat("y"), PlayerPrefs.GetFloat("z"));
 		}
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Back button on the story screen: pressing shows the pressed texture, and releasing loads
+/// Back button on the car selection screen: pressing shows the pressed texture, and releasing loads
 /// MainMenu.
 /// </summary>
 public class SCBack : MonoBehaviour {
