@@ -101,7 +101,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return (Renderer)GetComponent(typeof(Renderer)); } }
 		public Rigidbody rigidbody { get { return (Rigidbody)GetComponent(typeof(Rigidbody)); } }
 		public Camera camera { get { return (Camera)GetComponent(typeof(Camera)); } }
-		public GUITexture guiTexture { get { return (GUITexture)GetComponent(typeof(GUITexture)); } }
 		public GUIText guiText { get { return (GUIText)GetComponent(typeof(GUIText)); } }
 		public ParticleEmitter particleEmitter { get { return (ParticleEmitter)GetComponent(typeof(ParticleEmitter)); } }
 	}
